@@ -36,8 +36,8 @@ namespace obdaNo.Client
         {
             lock (channelLock)
             {
-                if (ChannelServices.GetChannel("ipc client") == null)
-                    ChannelServices.RegisterChannel(new IpcClientChannel(), false);
+                if (ChannelServices.GetChannel("obdaNo client") == null)
+                    ChannelServices.RegisterChannel(new IpcClientChannel("obdaNo client", new BinaryClientFormatterSinkProvider()), false);
             }
             try
             {

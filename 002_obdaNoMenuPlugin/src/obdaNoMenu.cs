@@ -14,6 +14,8 @@ using System.ServiceProcess;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Drawing;
+using Label = System.Windows.Forms.Label;
+using Registry = Microsoft.Win32.Registry;
 
 namespace obdaNoMenuPlugin
 {
@@ -29,7 +31,7 @@ namespace obdaNoMenuPlugin
 
         private Framework.UIComponent.Button topBtn;
         private Framework.UIComponent.Button bottomBtn;
-        private static ServiceController sc = new ServiceController("obdaNo Service");
+        private static ServiceController sc = new ServiceController("obdaNoService");
         private Label oneDeviceLocked;
         private Label moredevicesarelocked;
 
@@ -69,7 +71,7 @@ namespace obdaNoMenuPlugin
         public LockStatus ParPortLockStatus = LockStatus.UnSupport;
         #endregion Lock Device Status
 
-        private static ServiceController obdaNoService = new ServiceController("obdaNo Service");
+        private static ServiceController obdaNoService = new ServiceController("obdaNoService");
         private static ServiceController ETFService = new ServiceController("Empowering Technology Service");
 
         private System.Threading.EventWaitHandle passwdMutex;
@@ -174,9 +176,9 @@ namespace obdaNoMenuPlugin
 
         private void topBtn_Click(object sender, EventArgs e)
         {
-            // Lock all runs only when this call returns true; otherwise the click does nothing but
-            // release passwdMutex below.
-            if (PasswordFunctions.isChangePasswordRunning(ref this.passwdMutex) == true)
+            // Lock all runs only when no password dialog is open; otherwise the click does nothing
+            // but release passwdMutex below.
+            if (PasswordFunctions.isChangePasswordRunning(ref this.passwdMutex) == false)
             {
                 WriteLog(strLogFileName, "Password Existed");
                 SetPassword();
@@ -200,13 +202,13 @@ namespace obdaNoMenuPlugin
         }
 
         /// <summary>
-        /// Returns the main UI window handle stored under the current user's obdaNo key, or -1 when
+        /// Returns the main UI window handle stored under the machine's obdaNo key, or -1 when
         /// the key or value is missing or the value is not an Int32.
         /// </summary>
         private int GetLockMainUIHandle()
         {
             const string sRegPath = @"SOFTWARE\alririo\Empowering Technology 3.0\Framework\Plugins\obdaNo";
-            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(sRegPath, true))
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(sRegPath, true))
             {
                 if (rk != null)
                 {
@@ -267,7 +269,7 @@ namespace obdaNoMenuPlugin
                         // The main UI is brought forward first, then sent the custom message with
                         // wParam 2. The half-second sleep gives it time to act before the
                         // synthetic click at the current cursor position.
-                        Win32Lib.PostMessage((IntPtr)iPreHandle, 16963, (IntPtr)2, IntPtr.Zero);
+                        Win32Lib.PostMessage((IntPtr)iPreHandle, 16963, 2, IntPtr.Zero);
                         System.Threading.Thread.Sleep(500);
 
                         mouse_event(MouseEventLeftDown, 0, 0, 0, new IntPtr());
@@ -280,7 +282,7 @@ namespace obdaNoMenuPlugin
                         // When the main UI can't be used, the password check and unlock happen
                         // here, guarded by the same call as in topBtn_Click. TopMost is set again
                         // after the modal dialog closes.
-                        if (PasswordFunctions.isChangePasswordRunning(ref this.passwdMutex) == true)
+                        if (PasswordFunctions.isChangePasswordRunning(ref this.passwdMutex) == false)
                         {
                             CheckPassword frmCheckpasswd = new CheckPassword();
                             frmCheckpasswd.Icon = new Icon(Helper.BaseFolder + "//obdaNo//obdaNo.ico");
@@ -312,7 +314,7 @@ namespace obdaNoMenuPlugin
                 else
                 {
                     WriteLog(strLogFileName, "Main UI Not existed");
-                    if (PasswordFunctions.isChangePasswordRunning(ref this.passwdMutex) == true)
+                    if (PasswordFunctions.isChangePasswordRunning(ref this.passwdMutex) == false)
                     {
                         CheckPassword frmCheckpasswd = new CheckPassword();
                         frmCheckpasswd.Icon = new Icon(Helper.BaseFolder + "//obdaNo//obdaNo.ico");
@@ -350,7 +352,7 @@ namespace obdaNoMenuPlugin
         private bool VerifyMainUIHandleValue(int InHandleValue)
         {
             const string sRegPath = @"SOFTWARE\alririo\Empowering Technology 3.0\Framework\Plugins\obdaNo";
-            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(sRegPath, true))
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(sRegPath, true))
             {
                 if (rk != null)
                 {
@@ -475,7 +477,7 @@ namespace obdaNoMenuPlugin
         /// </summary>
         private void CheckClientStartElapsed(System.Object sender, System.Timers.ElapsedEventArgs e)
         {
-            sc = new ServiceController("obdaNo Service");
+            sc = new ServiceController("obdaNoService");
             if (sc.Status.Equals(ServiceControllerStatus.Running))
             {
                 ClientLogon(client);

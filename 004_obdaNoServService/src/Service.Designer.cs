@@ -125,7 +125,7 @@ namespace obdaNo.Serv.Service
             outputTimeStart("Register IPC channel");
 
             if (channel != null)
-                ChannelServices.RegisterChannel(channel, true);
+                ChannelServices.RegisterChannel(channel, false);
 
             outputTimeEnd("Register IPC channel");
 
