@@ -3,6 +3,7 @@ using System.Text;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Management;
+using NativeAPI = Framework.Utility.NativeAPI;
 
 namespace ellaVia
 {

@@ -7,6 +7,15 @@ using System.Security.Principal;
 
 namespace ellaVia
 {
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.Run(Framework.Utility.eAPHelper.GetCurrentUITheme() == Framework.Library.Enum.UIStyle.TravelMate ? (Form)new obdaNo_Commercial() : new obdaNo());
+        }
+    }
+
     /// <summary>
     /// Native layouts for security identifiers and token groups; TOKEN_GROUPS marshals a fixed
     /// 100-entry Groups array.

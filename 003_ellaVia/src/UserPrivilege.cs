@@ -11,7 +11,7 @@ namespace ellaVia
     /// </summary>
     public class UserPrivilege : Dialog
     {
-        private Label label_Desp1;
+        private System.Windows.Forms.Label label_Desp1;
         private PictureBox picBox_Icon;
         private Framework.UIComponent.Button btn_OK;
 

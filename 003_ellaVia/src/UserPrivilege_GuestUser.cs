@@ -16,7 +16,7 @@ namespace ellaVia
         /// </summary>
         private IContainer components = null;
         private Framework.UIComponent.Button btn_OK;
-        private Label label_Desp1;
+        private System.Windows.Forms.Label label_Desp1;
         private PictureBox picBox_Icon;
 
         public UserPrivilege_GuestUser()

@@ -1,8 +1,9 @@
 using System;
 using System.Text;
-using Enum;
+using static ellaVia.Enum;
 using System.Runtime.InteropServices;
-using Struct;
+using NativeAPI = Framework.Utility.NativeAPI;
+using static ellaVia.Struct;
 
 namespace ellaVia
 {

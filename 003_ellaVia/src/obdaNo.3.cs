@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.ServiceProcess;
 using System.Threading;
 using Microsoft.Win32;
+using Registry = Microsoft.Win32.Registry;
 using Framework.UIComponent;
 using Framework.Utility;
 using Framework.Library;

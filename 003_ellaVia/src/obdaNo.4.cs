@@ -1,15 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Config;
+using Config = ellaVia;
 using obdaNo.Client;
 using obdaNo.Serv.Interface;
 using ellaVia.Properties;
-using Framework.Library.WMI;
 using Framework.UIComponent;
-using Framework.UIComponent.ActiveSkin;
-using Framework.UIComponent.ActiveSkin.Form;
-using Message;
 
 namespace ellaVia
 {

@@ -7,18 +7,16 @@ namespace ellaVia
     using System.Management;
     using System.Security.Cryptography;
 
-    using ellaVia.Enum;
+    using static ellaVia.Enum;
 
     using Framework.Utility;
     using Framework.UIComponent;
 
-    using SysCfg = ellaVia.Config.SysConfig;
     using Framework.PasswordCenter;
     using System.Security.AccessControl;
     using System.Security.Principal;
 
-    using obdaNo.Client;
-    using Security = Framework.Utility.Security;
+    using global::obdaNo.Client;
     public partial class obdaNo : FormEx
     {
         /// <summary>

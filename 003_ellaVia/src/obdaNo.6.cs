@@ -9,6 +9,7 @@ using System.Management;
 
 using System.Xml.XPath;
 using Microsoft.Win32;
+using Registry = Microsoft.Win32.Registry;
 
 using obdaNo.Client;
 using obdaNo.Serv.Interface;
@@ -21,7 +22,7 @@ using Framework.Library;
 
 using System.Runtime.InteropServices;
 
-using NativeAPI;
+using static Framework.Utility.NativeAPI;
 
 using ellaVia;
 

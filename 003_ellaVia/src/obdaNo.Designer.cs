@@ -2,14 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Framework.TaskManager;
 using Framework.UIComponent;
-using ellaVia.LocalResource;
 using ellaVia.Properties;
-using Framework.Utility.Native;
-using obdaNo.Enum;
-using obdaNo.Def;
-using Framework.Log;
 using Framework.Utility;
 
 namespace ellaVia

@@ -1,14 +1,5 @@
 namespace ellaVia
 {
-    using Framework.Library.DiskDrive;
-    using Framework.Library.FormFlowControl;
-    using Framework.Library.Log;
-    using Framework.Library.OSFuncs;
-    using Framework.Library.PWDRelatedFuncs;
-    using Framework.Library.RegAccess;
-    using Framework.Library.ServiceOperation;
-    using Framework.PasswdFinder;
-    using Framework.Serv.Interface;
     using Framework.UIComponent;
     using Framework.Utility;
     using System;
@@ -143,7 +134,6 @@ namespace ellaVia
         /// </summary>
         private EventWaitHandle passwdMutex;
 
-        private System.ComponentModel.IContainer components;
 
         [DllImport("user32.dll", EntryPoint = "ShowWindow")]
         private static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);

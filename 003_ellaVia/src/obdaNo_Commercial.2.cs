@@ -10,6 +10,7 @@ using System.Diagnostics;
 using System.Management ;
 
 using Framework.Library;
+using NativeAPI = Framework.Utility.NativeAPI;
 using Framework.UIComponent;
 using obdaNo.Serv.Interface;
 using obdaNo.Client;

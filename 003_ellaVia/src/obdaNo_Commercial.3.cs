@@ -23,15 +23,12 @@ using Convert = System.Convert;
 using Framework.UIComponent;
 using Framework.PasswordCenter;
 
-using ellaVia.obdaNo;
 
 using obdaNo.Client;
 using obdaNo.Serv.Interface;
 using Framework.Library;
 using Framework.Utility;
-using ellaVia.Utility;
 
-using Enum = ellaVia.Utility.Enum;
 using RadioButton = Framework.UIComponent.RadioButton;
 
 namespace ellaVia

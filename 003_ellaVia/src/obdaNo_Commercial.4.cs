@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Management;
 using System.ServiceProcess;
-using Enum;
 
 	#endregion
 

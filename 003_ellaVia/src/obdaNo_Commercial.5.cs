@@ -17,7 +17,6 @@ using obdaNo.Serv.Interface;
 using Framework.Library;
 using Framework.PasswordCenter;
 using Framework.PasswordCenter.Dialog;
-using Framework.PasswordCenter.Utility;
 
 
 namespace ellaVia

@@ -7,9 +7,6 @@ using System.Management;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using Framework.UIComponent;
-using ellaVia.Layout;
-using Enum;
-using Struct;
 
 namespace ellaVia
 {

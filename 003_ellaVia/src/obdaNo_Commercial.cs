@@ -14,13 +14,12 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using Framework.Library.Enum;
 using obdaNo.Serv.Interface;
-using Framework.Library.DTO.Configuration;
 using System.Management;
 using System.Security.Principal;
 
 namespace ellaVia
 {
-    public class obdaNo_Commercial : ComForm
+    public partial class obdaNo_Commercial : ComForm
 	{
 
         # region define variable area
@@ -123,7 +122,6 @@ namespace ellaVia
 
         public  string                  strTempMinutes                      = "";
 
-        private static Mutex            mutex;
         private EventWaitHandle         passwdMutex;
         private string                  strAutoLockMins;
         private int                     radbtn_rdonly_offset                = 0;
