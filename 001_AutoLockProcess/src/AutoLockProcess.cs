@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using obdaNo.Client;
 using obdaNo.Serv.Interface;
 using Microsoft.Win32;
+using Registry = Microsoft.Win32.Registry;
 using Framework.Library.Enum;
 using Framework.PasswordCenter;
 using Framework.Utility;
@@ -39,7 +40,7 @@ namespace AutoLockProcess
         [DllImport("user32.dll", CharSet = CharSet.Unicode)] private static extern int FindWindow(string lpClassName, string lpWindowName);
         [DllImport("user32.dll", CharSet = CharSet.Unicode)] private static extern  bool SetForegroundWindow(IntPtr hWnd);
 
-        private static ServiceController sc = new ServiceController("obdaNo Service");
+        private static ServiceController sc = new ServiceController("obdaNoService");
 
         /// <summary>
         /// A private message posted to the main UI to make it show its password check; the wParam 2
@@ -297,7 +298,7 @@ namespace AutoLockProcess
         /// </summary>
         private int GetLockMainUIHandle()
         {
-            RegistryKey software = Registry.CurrentUser.OpenSubKey("SOFTWARE\\alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", true);
+            RegistryKey software = Registry.LocalMachine.OpenSubKey("SOFTWARE\\alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", true);
 
             if (software != null)
             {
@@ -462,7 +463,7 @@ namespace AutoLockProcess
 
         private bool VerifyMainUIHandleValue(int InHandleValue)
         {
-            RegistryKey software = Registry.CurrentUser.OpenSubKey("SOFTWARE\\alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", true);
+            RegistryKey software = Registry.LocalMachine.OpenSubKey("SOFTWARE\\alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", true);
 
             if (software != null)
             {
@@ -603,7 +604,7 @@ namespace AutoLockProcess
         /// </summary>
         private void ClientLogon()
         {
-            sc = new ServiceController("obdaNo Service");
+            sc = new ServiceController("obdaNoService");
 
             if (sc.Status.Equals(ServiceControllerStatus.Running))
             {
@@ -1046,10 +1047,8 @@ namespace AutoLockProcess
 
                 if (software != null)
                 {
-                    // This reads "HotkeyValue", while CheckProcessShouldStart reads "HotKeyValue";
-                    // registry value names are matched without regard to case. The result is true
-                    // if either value exists, even if it is empty.
-                    if (!(software.GetValue("HotkeyValue") == null && software.GetValue("AutoLockState") == null))
+                    // The result is true if either value exists, even if it is empty.
+                    if (!(software.GetValue("HotKeyValue") == null && software.GetValue("AutoLockState") == null))
                     {
                         software.Close();
                         return true;
@@ -1070,8 +1069,8 @@ namespace AutoLockProcess
         }
 
         /// <summary>
-        /// Disposed calls base.Dispose again; Dispose on a form that is already disposed returns
-        /// without doing anything more.
+        /// Disposed calls base.Dispose again only while the form is not yet disposed: Mono's Form
+        /// does not return from a second Dispose, which raises Disposed again.
         /// </summary>
         private void CleanMutex_Disposed(object sender, EventArgs e)
         {
@@ -1080,7 +1079,8 @@ namespace AutoLockProcess
                 passwdMutex.Close();
                 passwdMutex = null;
             }
-            base.Dispose();
+            if (!IsDisposed)
+                base.Dispose();
         }
 
         private void CleanMutex_FormClosing(object sender, FormClosingEventArgs e)

@@ -143,9 +143,8 @@ namespace AutoLockProcess
             if (IsAdmin == false)
                 return;
 
-            // True means do not start: auto-lock is already "true", a hotkey is already set, or
-            // the registry could not be read.
-            if (CheckProcessShouldStart() == true)
+            // False means do not start: auto-lock is off and no hotkey is set.
+            if (CheckProcessShouldStart() == false)
                 return;
 
             Process currentInstance = RunningInstance();
@@ -232,7 +231,7 @@ namespace AutoLockProcess
             try
             {
                 RegistryKey regESet = Registry.LocalMachine.OpenSubKey(@"Software\alririo\Empowering Technology 3.0\Framework\Plugins\obdaNo", false);
-                // A missing key means the suite has no settings, so the helper starts.
+                // A missing key means the suite has no settings, so the helper does not start.
                 if (regESet != null)
                 {
                     if (regESet.GetValue("AutoLockState") != null)
@@ -257,8 +256,8 @@ namespace AutoLockProcess
             }
             catch
             {
-                // Any read failure is treated as "already set up", so the helper stays closed
-                // rather than starting against unknown settings.
+                // Any read failure is treated as "set up", so the helper starts, as the form's
+                // own check does.
                 return true;
             }
         }

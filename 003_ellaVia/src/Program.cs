@@ -95,7 +95,7 @@ namespace ellaVia
                     // Opened read-only under HKLM; if the key or the BaseFolder value is absent,
                     // the null dereference below throws and is swallowed by the catch.
                     RegistryKey findKey = Registry.LocalMachine.OpenSubKey(@"Software\alririo\Empowering Technology 3.0\Framework", false);
-                    filePath = findKey.GetValue("BaseFolder").ToString() + @"\eLock\AutoLockProcess\AutoLockProcess.exe";
+                    filePath = findKey.GetValue("BaseFolder").ToString() + @"\eLock\AutoLockProcess\AutoLockProcess.exe".Replace('\\', System.IO.Path.DirectorySeparatorChar);
                     Process.Start(filePath);
                 }
             }

@@ -436,7 +436,7 @@ namespace ellaVia
 
                         // Only letter keys A..Z (virtual keys 65..90) can form a hotkey; any other
                         // key clears the box.
-                        if (e.KeyValue >= 65 && e.KeyValue <= 90)
+                        if ((int)e.KeyCode >= 65 && (int)e.KeyCode <= 90)
                         {
                             HotKeyModifiers = 0;
                             //if press combined key
@@ -491,7 +491,7 @@ namespace ellaVia
                                 }
 
 
-                                HotKeyData = e.KeyValue;
+                                HotKeyData = (int)e.KeyCode;
                                 this.txtBox_ShortCut.Text = hotkeytext;
                                 bSetNewHotKey = false;
                                 strHotkeyOrig = this.txtBox_ShortCut.Text;
@@ -952,7 +952,6 @@ namespace ellaVia
             // Disposal always resets the stored handle to -1, so the registry does not keep
             // pointing at a window that no longer exists.
             this.RecordHandleValue("-1");
-            base.Dispose();
         }
 
         // check if user close form manually with window button, not normal form close procedure

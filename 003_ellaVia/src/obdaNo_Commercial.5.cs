@@ -443,7 +443,7 @@ namespace ellaVia
                     {
                         strKey = e.KeyData.ToString().Split(delimiterChars);
                         strHotKey = null;
-                        if (e.KeyValue >= 65 && e.KeyValue <= 90)
+                        if ((int)e.KeyCode >= 65 && (int)e.KeyCode <= 90)
                         {
                             HotKeyModifiers = 0;
                             // The value is built as RegisterHotKey-style flags: Ctrl 2 + Alt 1 =
@@ -514,7 +514,7 @@ namespace ellaVia
 
                                 // The raw virtual key code is what the service receives, not the
                                 // mapped character.
-                                HotKeyData = e.KeyValue;
+                                HotKeyData = (int)e.KeyCode;
                                 this.txtBox_ShortCut.Text = strHotKey;
                                 bSetNewHotKey = false;
                                 strHotkeyOrig = this.txtBox_ShortCut.Text;

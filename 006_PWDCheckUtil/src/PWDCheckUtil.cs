@@ -155,6 +155,7 @@ namespace PWDCheckUtil
 					{
 						baseFolder = r.GetValue("BaseFolder").ToString();
 					}                     
+					r.Close();
 					
 					Framework.PasswordCenter.Dialog.CheckPassword CheckPWDDialog = new Framework.PasswordCenter.Dialog.CheckPassword();
 					// The icon path is built from BaseFolder plus "//obdaNo//obdaNo.ico".

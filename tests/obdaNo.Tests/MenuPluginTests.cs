@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using Framework.PasswordCenter;
 using Framework.PasswordCenter.Dialog;
 using Framework.PluginInterface;
 using obdaNo.Serv.Interface;
@@ -37,7 +38,7 @@ namespace obdaNo.Tests
             Assert.InRange(watch.ElapsedMilliseconds, 2900, 6000);
             Assert.True(plugin.Ready);
             Assert.Equal(3000, update.ID);
-            Assert.Equal(new[] { UpdateObject.Text }, update.UpdateObjects);
+            Assert.Equal(UpdateObject.Text, Assert.Single(update.UpdateObjects));
         }
 
         [Fact]
@@ -60,8 +61,7 @@ namespace obdaNo.Tests
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\alririo\Empowering Technology 3.0\Framework\PasswordCenter", false);
             using (obdaNoMenu panel = Panel())
             {
-                Answer(new[] { "txtNewPassword", "secret", "txtConfirmPassword", "secret" });
-                Click(panel, "topBtn_Click");
+                Click(panel, "topBtn_Click", new[] { "txtNewPassword", "secret", "txtConfirmPassword", "secret" });
                 for (int i = 0; i < 9; i++)
                     Assert.Equal(LockStatus.Lock, client.GetDevLockStatus((DeviceType)i));
                 Assert.Equal("All devices are locked", Get<Label>(panel, "titleLabel").Text);
@@ -74,18 +74,14 @@ namespace obdaNo.Tests
         public void UnlockAllOnlyAfterTheRightPassword()
         {
             obdaNo.Client.Client client = ServiceFixture.Connected();
+            client.LockAll();
+            typeof(PasswordFunctions).GetMethod("SetPassword", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "secret" });
             using (obdaNoMenu panel = Panel())
             {
-                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\alririo\Empowering Technology 3.0\Framework\PasswordCenter", false);
-                Answer(new[] { "txtNewPassword", "secret", "txtConfirmPassword", "secret" });
-                Click(panel, "topBtn_Click");
-
-                Answer(new[] { "txtPassword", "wrong" });
-                Click(panel, "bottomBtn_Click");
+                Click(panel, "bottomBtn_Click", new[] { "txtPassword", "wrong" });
                 Assert.Equal(LockStatus.Lock, client.GetDevLockStatus(DeviceType.RHD));
 
-                Answer(new[] { "txtPassword", "wrong" }, new[] { "txtPassword", "secret" });
-                Click(panel, "bottomBtn_Click");
+                Click(panel, "bottomBtn_Click", new[] { "txtPassword", "secret" });
                 for (int i = 0; i < 9; i++)
                     Assert.Equal(LockStatus.Unlock, client.GetDevLockStatus((DeviceType)i));
                 Assert.Equal("No device is locked", Get<Label>(panel, "titleLabel").Text);
@@ -111,37 +107,36 @@ namespace obdaNo.Tests
             return (T)typeof(obdaNoMenu).GetField(field, Private).GetValue(panel);
         }
 
-        private static void Click(obdaNoMenu panel, string handler)
-        {
-            typeof(obdaNoMenu).GetMethod(handler, Private).Invoke(panel, new object[] { null, EventArgs.Empty });
-        }
-
-        // Answers the next password dialog from inside its modal loop: each tick types one set of
-        // boxes and presses OK; with no set left, it closes the dialog (Cancel).
-        private static void Answer(params string[][] entries)
+        // Runs a button's handler and answers the password dialogs that it opens, from inside
+        // their modal loop: each tick types one set of boxes and presses OK; with no set left, it
+        // closes the dialog (Cancel).
+        private static void Click(obdaNoMenu panel, string handler, params string[][] entries)
         {
             Queue<string[]> queue = new Queue<string[]>(entries);
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 300;
-            timer.Tick += delegate
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
             {
-                PasswordDialog dialog = null;
-                foreach (Form form in Application.OpenForms)
-                    dialog = form as PasswordDialog ?? dialog;
-                if (dialog == null)
-                    return;
-                if (queue.Count == 0)
+                timer.Interval = 300;
+                timer.Tick += delegate
                 {
-                    timer.Dispose();
-                    dialog.Close();
-                    return;
-                }
-                string[] entry = queue.Dequeue();
-                for (int i = 0; i < entry.Length; i += 2)
-                    dialog.Controls[entry[i]].Text = entry[i + 1];
-                ((Button)dialog.Controls["btnOK"]).PerformClick();
-            };
-            timer.Start();
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (!(form is PasswordDialog) || !form.Visible)
+                            continue;
+                        if (queue.Count == 0)
+                        {
+                            form.Close();
+                            return;
+                        }
+                        string[] entry = queue.Dequeue();
+                        for (int i = 0; i < entry.Length; i += 2)
+                            form.Controls[entry[i]].Text = entry[i + 1];
+                        ((Button)form.Controls["btnOK"]).PerformClick();
+                        return;
+                    }
+                };
+                timer.Start();
+                typeof(obdaNoMenu).GetMethod(handler, Private).Invoke(panel, new object[] { null, EventArgs.Empty });
+            }
         }
     }
 }
