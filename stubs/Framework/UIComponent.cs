@@ -18,6 +18,7 @@ namespace Framework.UIComponent
             uiPanel = new Panel();
             uiPanel.Name = "uiPanel";
             Controls.Add(uiPanel);
+            KeyPreview = true;
         }
 
         public Image AppImage { get; set; }
@@ -30,10 +31,11 @@ namespace Framework.UIComponent
         {
         }
 
-        protected override void OnHelpRequested(HelpEventArgs hevent)
+        protected override void OnKeyDown(KeyEventArgs e)
         {
-            OnBtnHelp();
-            hevent.Handled = true;
+            if (e.KeyCode == Keys.F1)
+                OnBtnHelp();
+            base.OnKeyDown(e);
         }
     }
 
@@ -69,6 +71,7 @@ namespace Framework.UIComponent
             FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.Manual;
+            BackColor = Color.FromArgb(2, 41, 68);
             TopMost = true;
         }
 
@@ -152,6 +155,12 @@ namespace Framework.UIComponent
 
     public class Button : System.Windows.Forms.Button
     {
+        /// <summary>The skin's dark button face, on which the parts set white text.</summary>
+        public Button()
+        {
+            BackColor = Color.FromArgb(2, 41, 68);
+        }
+
         public bool AutoResizeWithText { get; set; }
         public Image ButtonIcon { get; set; }
         public Color DisableTextColor { get; set; }

@@ -373,7 +373,10 @@ BOOL PostMessage(uint32_t hwnd, uint32_t msg, int32_t wparam, int32_t lparam)
 /* Children of a window (free the reply); parent in *parent. */
 static uint32_t *children(uint32_t window, int *count, uint32_t *parent, BYTE **reply)
 {
-    *reply = xcb_query_tree_reply(x, xcb_query_tree(x, window), NULL);
+    void *error = NULL; /* taken here, or it would wait in the event queue */
+
+    *reply = xcb_query_tree_reply(x, xcb_query_tree(x, window), &error);
+    free(error);
     if (*reply == NULL)
         return NULL;
     *parent = *(uint32_t *)(*reply + 12);
@@ -414,7 +417,10 @@ static uint32_t handle_of(uint32_t top)
 /* A property's bytes (free the reply), or NULL. */
 static BYTE *property(uint32_t window, uint32_t name, uint32_t type, int *length, BYTE **reply)
 {
-    *reply = xcb_get_property_reply(x, xcb_get_property(x, 0, window, name, type, 0, 1024), NULL);
+    void *error = NULL;
+
+    *reply = xcb_get_property_reply(x, xcb_get_property(x, 0, window, name, type, 0, 1024), &error);
+    free(error);
     if (*reply == NULL || (*reply)[1] == 0) {
         free(*reply);
         return *reply = NULL;
@@ -482,9 +488,11 @@ intptr_t FindWindow(const uint16_t *class_name, const uint16_t *window_name)
 
 static int viewable(uint32_t window)
 {
-    BYTE *reply = xcb_get_window_attributes_reply(x, xcb_get_window_attributes(x, window), NULL);
+    void *error = NULL;
+    BYTE *reply = xcb_get_window_attributes_reply(x, xcb_get_window_attributes(x, window), &error);
     int result = reply != NULL && reply[26] == 2; /* map_state IsViewable */
     free(reply);
+    free(error);
     return result;
 }
 

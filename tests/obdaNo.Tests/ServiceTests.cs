@@ -64,6 +64,7 @@ namespace obdaNo.Tests
             string drive = Path.Combine(Path.GetTempPath(), "E:");
             client.CreateAuthFile(drive);
             Assert.True(File.Exists(drive + "\\alririo"));
+            Assert.True(new ellaVia.AuthPageFunctions().AuthDrive(drive + "\\alririo"));
             client.RemoveAuthData(drive);
             Assert.False(File.Exists(drive + "\\alririo"));
         }
