@@ -1,21 +1,17 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Framework.PasswordCenter;
-using Framework.PasswordCenter.Dialog;
 using obdaNo.Serv.Interface;
 using Xunit;
+using static obdaNo.Tests.TestUi;
 
 namespace obdaNo.Tests
 {
     [Collection("service")]
     public class AutoLockProcessTests
     {
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
         public AutoLockProcessTests(ServiceFixture fixture) { }
 
         [Fact]
@@ -40,7 +36,7 @@ namespace obdaNo.Tests
             obdaNo.Client.Client client = ServiceFixture.Connected();
             client.UnlockAll();
             client.SetDevLockStatus(DeviceType.BT, LockStatus.Lock);
-            typeof(PasswordFunctions).GetMethod("SetPassword", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "secret" });
+            SetPassword("secret");
             using (AutoLockProcess.AutoLockProcess form = NewForm())
             {
                 Hotkey(form);
@@ -53,7 +49,7 @@ namespace obdaNo.Tests
                 Assert.Equal(LockStatus.Lock, client.GetDevLockStatus(DeviceType.RHD));
                 Assert.Equal(0, form.ChangeStateCount);
 
-                Hotkey(form, "wrong", "secret");
+                Hotkey(form, Pw("wrong"), Pw("secret"));
                 for (int i = 0; i < 9; i++)
                     Assert.Equal(LockStatus.Unlock, client.GetDevLockStatus((DeviceType)i));
             }
@@ -118,34 +114,10 @@ namespace obdaNo.Tests
             return form;
         }
 
-        private static object Call(AutoLockProcess.AutoLockProcess form, string method, params object[] args)
+        // Sends WM_HOTKEY to the form, answering the check-password dialog that it may open.
+        private static void Hotkey(AutoLockProcess.AutoLockProcess form, params string[][] passwords)
         {
-            return typeof(AutoLockProcess.AutoLockProcess).GetMethod(method, Private).Invoke(form, args);
-        }
-
-        // Sends WM_HOTKEY to the form, typing each password in turn into the check-password dialog
-        // that it may open and pressing OK; with none left, Cancel.
-        private static void Hotkey(AutoLockProcess.AutoLockProcess form, params string[] passwords)
-        {
-            Queue<string> queue = new Queue<string>(passwords);
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
-            {
-                timer.Interval = 300;
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                        if (open is CheckPassword && open.Visible)
-                        {
-                            Button button = (Button)open.Controls[queue.Count == 0 ? "btnCancel" : "btnOK"];
-                            if (queue.Count > 0)
-                                open.Controls["txtPassword"].Text = queue.Dequeue();
-                            button.PerformClick();
-                            return;
-                        }
-                };
-                timer.Start();
-                Call(form, "WndProc", Message.Create(form.Handle, 0x0312, IntPtr.Zero, IntPtr.Zero));
-            }
+            Answer(() => Call(form, "WndProc", Message.Create(form.Handle, 0x0312, IntPtr.Zero, IntPtr.Zero)), passwords);
         }
     }
 }

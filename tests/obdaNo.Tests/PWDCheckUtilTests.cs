@@ -1,14 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
-using System.Windows.Forms;
 using Microsoft.Win32;
-using Framework.PasswordCenter;
-using Framework.PasswordCenter.Dialog;
 using obdaNo.Serv.Interface;
 using Xunit;
+using static obdaNo.Tests.TestUi;
 
 namespace obdaNo.Tests
 {
@@ -24,13 +20,13 @@ namespace obdaNo.Tests
         {
             obdaNo.Client.Client client = ServiceFixture.Connected();
             client.LockAll();
-            typeof(PasswordFunctions).GetMethod("SetPassword", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "secret" });
+            SetPassword("secret");
             // A process that Process.GetProcessesByName finds as "AutoLockProcess".
             string named = Path.Combine(Path.GetTempPath(), "AutoLockProcess");
             File.Copy("/bin/sleep", named, true);
             using (Process autoLock = Process.Start(named, "60"))
             {
-                PWDCheckUtil.PWDCheckUtil form = Run("wrong", "secret");
+                PWDCheckUtil.PWDCheckUtil form = Run(Pw("wrong"), Pw("secret"));
                 Assert.True(autoLock.WaitForExit(5000));
                 Assert.True(form.IsDisposed);
             }
@@ -71,35 +67,14 @@ namespace obdaNo.Tests
                 return (string)key.GetValue("Uninstallable");
         }
 
-        // Shows the form and runs its Activated handler (a window manager would activate it), typing
-        // each password in turn into the dialog it opens and pressing OK; with none left, Cancel.
-        private static PWDCheckUtil.PWDCheckUtil Run(params string[] passwords)
+        // Shows the form and runs its Activated handler (a window manager would activate it),
+        // answering the password dialog that it opens.
+        private static PWDCheckUtil.PWDCheckUtil Run(params string[][] passwords)
         {
             Registry.LocalMachine.CreateSubKey(obdaNo.Serv.Main.Main.PluginKey).SetValue("Uninstallable", "");
-            Queue<string> queue = new Queue<string>(passwords);
             PWDCheckUtil.PWDCheckUtil form = new PWDCheckUtil.PWDCheckUtil();
             form.Show();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 300;
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                        if (open is CheckPassword && open.Visible)
-                        {
-                            if (queue.Count == 0)
-                            {
-                                ((Button)open.Controls["btnCancel"]).PerformClick();
-                                return;
-                            }
-                            open.Controls["txtPassword"].Text = queue.Dequeue();
-                            ((Button)open.Controls["btnOK"]).PerformClick();
-                            return;
-                        }
-                };
-                timer.Start();
-                typeof(PWDCheckUtil.PWDCheckUtil).GetMethod("obdaNo2Monitor_Activated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-            }
+            Answer(() => Call(form, "obdaNo2Monitor_Activated", form, EventArgs.Empty), passwords);
             return form;
         }
     }
