@@ -45,29 +45,42 @@ namespace obdaNo.Serv.Library
 
         public static bool Locked;
 
+        /// <summary>
+        /// Removes the lock icon from every drive that shows it.
+        /// </summary>
         public static void ResetDriveIcon()
         {
+            string icon = LockIcon();
             using (RegistryKey icons = Registry.LocalMachine.OpenSubKey(DriveIconsKey, true))
             {
                 if (icons == null)
                     return;
                 foreach (string letter in icons.GetSubKeyNames())
-                    icons.DeleteSubKeyTree(letter);
+                    using (RegistryKey defaultIcon = icons.OpenSubKey(letter + "\\DefaultIcon"))
+                        if (defaultIcon != null && icon != null && icon.Equals(defaultIcon.GetValue("")))
+                            icons.DeleteSubKeyTree(letter);
             }
         }
 
         public static void RefreshDriveIcon()
         {
             ResetDriveIcon();
-            if (!Locked)
+            string icon = LockIcon();
+            if (!Locked || icon == null)
                 return;
-            string icon = null;
-            using (RegistryKey plugin = Registry.LocalMachine.OpenSubKey(PluginKey))
-                if (plugin != null && plugin.GetValue("BaseFolder") != null)
-                    icon = Path.Combine(plugin.GetValue("BaseFolder").ToString(), "obdaNo", "Image", "obdaNo.ico");
             foreach (DriveInfo drive in DriveInfo.GetDrives())
-                if (drive.DriveType == DriveType.Removable && icon != null)
-                    Registry.LocalMachine.CreateSubKey(DriveIconsKey + "\\" + drive.Name.Substring(0, 1) + "\\DefaultIcon").SetValue("", icon);
+                if (drive.DriveType == DriveType.Removable)
+                    using (RegistryKey defaultIcon = Registry.LocalMachine.CreateSubKey(DriveIconsKey + "\\" + drive.Name.Substring(0, 1) + "\\DefaultIcon"))
+                        defaultIcon.SetValue("", icon);
+        }
+
+        /// <summary>
+        /// The installed lock icon, BaseFolder\obdaNo\Image\obdaNo.ico; null before the suite is installed.
+        /// </summary>
+        private static string LockIcon()
+        {
+            using (RegistryKey plugin = Registry.LocalMachine.OpenSubKey(PluginKey))
+                return plugin == null || plugin.GetValue("BaseFolder") == null ? null : Path.Combine(plugin.GetValue("BaseFolder").ToString(), "obdaNo", "Image", "obdaNo.ico");
         }
     }
 }
