@@ -18,6 +18,7 @@ namespace obdaNo.Client
         public const int PollMilliseconds = 500;
 
         private static readonly object channelLock = new object();
+        private readonly object watching = new object();
         private IeLockServ serv;
         private Timer watch;
         private SynchronizationContext context;
@@ -77,7 +78,7 @@ namespace obdaNo.Client
         private void Watch(object state)
         {
             IeLockServ s = serv;
-            if (s == null || !Monitor.TryEnter(watch))
+            if (s == null || !Monitor.TryEnter(watching))
                 return;
             try
             {
@@ -108,7 +109,7 @@ namespace obdaNo.Client
             }
             finally
             {
-                Monitor.Exit(watch);
+                Monitor.Exit(watching);
             }
         }
 
