@@ -44,6 +44,8 @@ namespace PluginHost
         [STAThread]
         static void Main()
         {
+            // A plug-in's fault is reported and the host goes on, as Windows Forms does on Windows.
+            Application.ThreadException += (sender, e) => Console.Error.WriteLine("Plug-in: " + e.Exception);
             Application.Run(new PluginHost());
         }
     }

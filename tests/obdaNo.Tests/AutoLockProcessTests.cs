@@ -36,15 +36,18 @@ namespace obdaNo.Tests
             obdaNo.Client.Client client = ServiceFixture.Connected();
             client.UnlockAll();
             client.SetDevLockStatus(DeviceType.BT, LockStatus.Lock);
+            client.Refresh(RefreshType.HotKeyText, "Ctrl + Alt + K");
             SetPassword("secret");
-            using (AutoLockProcess.AutoLockProcess form = NewForm())
+            WithForm(form =>
             {
                 Hotkey(form);
                 for (int i = 0; i < 9; i++)
                     Assert.Equal(LockStatus.Lock, client.GetDevLockStatus((DeviceType)i));
                 Assert.Equal(8, form.ChangeStateCount);
 
-                form.ChangeStateCount = 0;
+                // The eight changes come back as the client's events, and only then is the
+                // hotkey heard again.
+                Until(() => form.ChangeStateCount == 0);
                 Hotkey(form);
                 Assert.Equal(LockStatus.Lock, client.GetDevLockStatus(DeviceType.RHD));
                 Assert.Equal(0, form.ChangeStateCount);
@@ -52,7 +55,7 @@ namespace obdaNo.Tests
                 Hotkey(form, Pw("wrong"), Pw("secret"));
                 for (int i = 0; i < 9; i++)
                     Assert.Equal(LockStatus.Unlock, client.GetDevLockStatus((DeviceType)i));
-            }
+            });
         }
 
         [Fact]
@@ -62,9 +65,10 @@ namespace obdaNo.Tests
             client.Refresh(RefreshType.AutoLockStatus, "true");
             client.Refresh(RefreshType.AutoLockTime, "1");
             client.UnlockAll();
-            using (AutoLockProcess.AutoLockProcess form = NewForm())
+            WithForm(form =>
             {
-                Call(form, "SetAutoLockTimer");
+                // The test ticks for the form's one-second timer.
+                Get<System.Timers.Timer>(form, "AutoLockPollingTimer").Enabled = false;
                 // The first tick takes the last input time; each later one is a second without input.
                 for (int tick = 0; tick <= 60; tick++)
                     Call(form, "AutoLockTimerElapsed", null, null);
@@ -72,7 +76,7 @@ namespace obdaNo.Tests
                 Call(form, "AutoLockTimerElapsed", null, null);
                 for (int i = 0; i < 9; i++)
                     Assert.Equal(LockStatus.Lock, client.GetDevLockStatus((DeviceType)i));
-            }
+            });
         }
 
         [Fact]
@@ -81,21 +85,12 @@ namespace obdaNo.Tests
             obdaNo.Client.Client other = ServiceFixture.Connected();
             other.Refresh(RefreshType.AutoLockStatus, "true");
             other.Refresh(RefreshType.AutoLockTime, "1");
-            using (AutoLockProcess.AutoLockProcess form = NewForm())
+            WithForm(form =>
             {
-                form.client.AutoLockProcessChanged += (AutoLockProcessChangeHandler)Delegate.CreateDelegate(typeof(AutoLockProcessChangeHandler), form, "client_AutoLockProcessChanged");
-                Call(form, "SetAutoLockTimer");
-                FieldInfo seconds = typeof(AutoLockProcess.AutoLockProcess).GetField("autoLocktime", Private);
-                Assert.Equal(60, seconds.GetValue(form));
+                Assert.Equal(60, Get<int>(form, "autoLocktime"));
                 other.Refresh(RefreshType.AutoLockTime, "3");
-                Stopwatch watch = Stopwatch.StartNew();
-                while ((int)seconds.GetValue(form) != 180 && watch.ElapsedMilliseconds < 5000)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                Assert.Equal(180, seconds.GetValue(form));
-            }
+                Until(() => Get<int>(form, "autoLocktime") == 180);
+            });
         }
 
         private static Process Start()
@@ -104,14 +99,24 @@ namespace obdaNo.Tests
             return Process.Start(new ProcessStartInfo("mono", "\"" + program + "\"") { UseShellExecute = false });
         }
 
-        // The form as the program creates it. Under Mono its constructor's ClientLogon stops at
-        // ServiceController.Status (no service manager); the test then gives it the client that a
-        // running service would have connected.
-        private static AutoLockProcess.AutoLockProcess NewForm()
+        // Runs the test on the form as the program creates it: its constructor connects through
+        // ClientLogon to the running service. Its timer and client outlive the form, so they stop
+        // with the test.
+        private static void WithForm(Action<AutoLockProcess.AutoLockProcess> test)
         {
-            AutoLockProcess.AutoLockProcess form = new AutoLockProcess.AutoLockProcess();
-            form.client = ServiceFixture.Connected();
-            return form;
+            using (AutoLockProcess.AutoLockProcess form = new AutoLockProcess.AutoLockProcess())
+            {
+                Assert.True(form.client.IsConnected);
+                try
+                {
+                    test(form);
+                }
+                finally
+                {
+                    Get<System.Timers.Timer>(form, "AutoLockPollingTimer").Enabled = false;
+                    form.client.DisConnect();
+                }
+            }
         }
 
         // Sends WM_HOTKEY to the form, answering the check-password dialog that it may open.

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -84,17 +83,12 @@ namespace obdaNo.Tests
             }
         }
 
-        // The panel as the plug-in's Menu builds it. Under Mono its constructor stops at
-        // ServiceController.Status (no service manager); the test then connects the panel's own
-        // client, as ClientLogon does once the service runs, and goes on as the connected
-        // constructor does.
+        // The panel as the plug-in's Menu builds it: with both services running, its constructor
+        // connects through ClientLogon and reads the devices.
         private static obdaNoMenu Panel()
         {
-            obdaNoMenu panel = (obdaNoMenu)FormatterServices.GetUninitializedObject(typeof(obdaNoMenu));
-            TargetInvocationException stop = Assert.Throws<TargetInvocationException>(() => typeof(obdaNoMenu).GetConstructor(Type.EmptyTypes).Invoke(panel, null));
-            Assert.IsType<NotImplementedException>(stop.InnerException);
-            Get<obdaNo.Client.Client>(panel, "client").Connect();
-            Call(panel, "initSlideMenu");
+            obdaNoMenu panel = (obdaNoMenu)new obdaNoMenuPlugin.obdaNoMenuPlugin().Menu;
+            Assert.True(Get<obdaNo.Client.Client>(panel, "client").IsConnected);
             return panel;
         }
     }

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Framework.PasswordCenter;
 using Framework.PasswordCenter.Dialog;
+using Xunit;
 
 namespace obdaNo.Tests
 {
@@ -88,6 +89,19 @@ namespace obdaNo.Tests
                 action();
             }
             return asked;
+        }
+
+        // Handles the window messages, and the client events posted through them, until done, for
+        // up to five seconds.
+        public static void Until(Func<bool> done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 5000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
         }
 
         // Runs the test with the Windows stand-in's drive letter: on a folder of its own.
