@@ -1,7 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using obdaNo.Serv.Interface;
 using Xunit;
