@@ -407,12 +407,15 @@ namespace AutoLockProcess
                                         case DialogResult.OK:
                                             {
                                                 checkPassword.Dispose();
+                                                checkPassword.Icon.Dispose();
                                                 bContinue = true;
                                                 break;
                                             }
 
                                         case DialogResult.Cancel:
                                             {
+                                                checkPassword.Dispose();
+                                                checkPassword.Icon.Dispose();
                                                 bContinue = false;
                                                 this.bShowPWDDialog = false;
                                                 this.ChangeStateCount = 0;
@@ -457,6 +460,12 @@ namespace AutoLockProcess
             }
             catch
             {
+                // A hotkey whose handling threw is done with: later hotkeys are heard again.
+                if (m.Msg == WM_HOTKEY)
+                {
+                    this.bShowPWDDialog = false;
+                    this.ChangeStateCount = 0;
+                }
                 base.WndProc(ref m);
             }
         }
@@ -648,6 +657,7 @@ namespace AutoLockProcess
                 {
                     this.bShowLog = false;
                 }
+                software.Close();
             }
             catch
             {
@@ -729,7 +739,7 @@ namespace AutoLockProcess
                     }
 
                     WriteLog(strLogFileName, "No hotkey and autolock timer setting");
-                    // This path returns without closing the key.
+                    software.Close();
                     return false;
                 }
                 else
@@ -867,6 +877,7 @@ namespace AutoLockProcess
                             int err = GetLastError();
                             WriteLog(strLogFileName, "UnregisterHotKey fail errorCode" + err.ToString());
                         }
+                        software.Close();
                         return;
                     }
 
@@ -1031,11 +1042,9 @@ namespace AutoLockProcess
                     }
                 }
             }
-            catch (Exception exception)
+            catch
             {
-                // If writing fails, this calls itself again with the same file, so a file that
-                // keeps failing repeats the attempt with no limit.
-                WriteLog(strLogFileName, "Exception :" + exception.ToString());
+                // A line that cannot be written is dropped; logging goes on with the next one.
             }
         }
 

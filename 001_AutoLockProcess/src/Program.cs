@@ -208,8 +208,8 @@ namespace AutoLockProcess
 
                                 if (Win32Lib.IsValidSid(sidAndAttributes.Sid) && Win32Lib.EqualSid(sidAndAttributes.Sid, pAdministratorsGroup))
                                 {
-                                    // Both the SID and the buffer are released only on this path;
-                                    // a false result leaves them allocated.
+                                    // Both the SID and the buffer are released here, and below for
+                                    // a false result.
                                     Win32Lib.FreeSid(pAdministratorsGroup);
                                     // Free memory
                                     System.Runtime.InteropServices.Marshal.FreeHGlobal(alloctmpInfoBufferSize);
@@ -220,7 +220,9 @@ namespace AutoLockProcess
                                 pSidAndAttributes = (IntPtr)(pSidAndAttributes.ToInt64() + System.Runtime.InteropServices.Marshal.SizeOf(typeof(SID_AND_ATTRIBUTES)));
                             }
                         }
+                        Win32Lib.FreeSid(pAdministratorsGroup);
                     }
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal(alloctmpInfoBufferSize);
                 }
                 return false;
             }

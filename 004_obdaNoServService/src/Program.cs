@@ -187,7 +187,7 @@ namespace obdaNo.Serv.Service
                     SC_MANAGER_CREATE_SERVICE 
                 );
 
-                if (scManager.ToInt32() > 0)
+                if (!scManager.Equals(IntPtr.Zero))
                 {
                     char[] charDependency = dependency.ToCharArray();
 
@@ -195,7 +195,7 @@ namespace obdaNo.Serv.Service
                         if (charDependency[i] == ',')
                             charDependency[i] = '\0';
 
-                    CreateService(
+                    IntPtr schService = CreateService(
                         scManager
                         , serviceName
                         , displayName
@@ -210,12 +210,20 @@ namespace obdaNo.Serv.Service
                         , null
                         , string.Empty
                     );
+
+                    if (!schService.Equals(IntPtr.Zero))
+                    {
+                        CloseServiceHandle(schService);
+                        CloseServiceHandle(scManager);
+                        return;
+                    }
                 }
             }
             catch
             {
             }
 
+            Console.WriteLine("The service " + serviceName + " was not installed.");
             if (!scManager.Equals(IntPtr.Zero))
                 CloseServiceHandle(scManager);
         }
@@ -262,13 +270,14 @@ namespace obdaNo.Serv.Service
                 {
                     scManager = OpenSCManager(null, null, GENERIC_WRITE);
 
-                    if (scManager.ToInt32() > 0)
+                    if (!scManager.Equals(IntPtr.Zero))
                     {
                         IntPtr schService = OpenService(scManager, serviceName, DELETE);
 
-                        if (schService.ToInt32() > 0)
+                        if (!schService.Equals(IntPtr.Zero))
                         {
                             DeleteService(schService);
+                            CloseServiceHandle(schService);
                             CloseServiceHandle(scManager);
                             return;
                         }
@@ -279,6 +288,7 @@ namespace obdaNo.Serv.Service
             {
             }
 
+            Console.WriteLine("The service " + serviceName + " was not removed.");
             if (!scManager.Equals(IntPtr.Zero))
                 CloseServiceHandle(scManager);
         }

@@ -78,7 +78,9 @@ namespace PWDCheckUtil
 				key.SetValue("Uninstallable", "0");
 
 				key.Close();
-				Close();
+				// Closed once it loads: closed now, before it is shown, it would be disposed before
+				// Application.Run gets it.
+				Load += delegate { Close(); };
 			}		   
 		}
 
@@ -147,7 +149,7 @@ namespace PWDCheckUtil
 				{   
 					Microsoft.Win32.RegistryKey r = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", false);
 					string baseFolder = "C:\\Program Files\\Alririo\\Empowering Technology";
-					if(r.GetValue("BaseFolder") == null)
+					if(r == null || r.GetValue("BaseFolder") == null)
 					{
 						baseFolder = "C:\\Program Files\\Alririo\\Empowering Technology";
 					}
@@ -155,7 +157,8 @@ namespace PWDCheckUtil
 					{
 						baseFolder = r.GetValue("BaseFolder").ToString();
 					}                     
-					r.Close();
+					if(r != null)
+						r.Close();
 					
 					Framework.PasswordCenter.Dialog.CheckPassword CheckPWDDialog = new Framework.PasswordCenter.Dialog.CheckPassword();
 					// The icon path is built from BaseFolder plus "//obdaNo//obdaNo.ico".
@@ -166,6 +169,7 @@ namespace PWDCheckUtil
 					{
 						case DialogResult.OK:
 							CheckPWDDialog.Dispose();
+							CheckPWDDialog.Icon.Dispose();
 							// The auto-lock process is ended before the service is told to
 							// uninstall. isValidPWD is set before Uninstall, so if that call
 							// throws, the catch block still writes "0".
@@ -175,6 +179,8 @@ namespace PWDCheckUtil
 							break;
 
 						case DialogResult.Cancel:
+							CheckPWDDialog.Dispose();
+							CheckPWDDialog.Icon.Dispose();
 							isValidPWD = false;
 							break;
 					}                    
@@ -200,15 +206,20 @@ namespace PWDCheckUtil
 					else
 					{
 						// If the obdaNo key is missing, it is created under Framework and reopened
-						// writable. CreateSubKey's return value is not used for writing.
+						// writable, and so is the non-WOW64 one. CreateSubKey's return value is not
+						// used for writing.
 						key = regOp.OpenSubKey(Framework.Library.Enum.RegistryRoot.LOCAL_MACHINE, "SOFTWARE\\alririo\\Empowering Technology 3.0\\Framework", true);
-						key.CreateSubKey("Plugins\\obdaNo");
+						key.CreateSubKey("Plugins\\obdaNo").Close();
+						key.Close();
 						key = regOp.OpenSubKey(Framework.Library.Enum.RegistryRoot.LOCAL_MACHINE, "SOFTWARE\\alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", true);
 						key.SetValue("Uninstallable", "1");
+						key64 = regOp.OpenSubKey(Framework.Library.Enum.RegistryRoot.LOCAL_MACHINE_NONE_WOW64, "SOFTWARE\\alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", true);
 					}
 
 					//setting of x64 flag
 					key64.SetValue("Uninstallable", "1");		
+					key.Close();
+					key64.Close();
 					Close();
 				}
 				else
@@ -217,6 +228,8 @@ namespace PWDCheckUtil
 
 					//setting of x64 flag
 					key64.SetValue("Uninstallable", "0");
+					key.Close();
+					key64.Close();
 					Close();
 				}
 			}

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using obdaNo.Serv.Interface;
 using Xunit;
@@ -50,6 +51,8 @@ namespace obdaNo.Tests
                 Assert.Equal(LockStatus.Lock, client.GetDevLockStatus(DeviceType.RHD));
                 Assert.Equal(0, form.ChangeStateCount);
 
+                // An unlock that fails (no icon for the password dialog) leaves the hotkey heard.
+                WithAutoLockProcess("obdaNoNoIcon", program => Hotkey(form));
                 Hotkey(form, Pw("wrong"), Pw("secret"));
                 for (int i = 0; i < 9; i++)
                     Assert.Equal(LockStatus.Unlock, client.GetDevLockStatus((DeviceType)i));
@@ -89,6 +92,24 @@ namespace obdaNo.Tests
                 other.Refresh(RefreshType.AutoLockTime, "3");
                 Until(() => Get<int>(form, "autoLocktime") == 180);
             });
+        }
+
+        [Fact]
+        public void LoggingGoesOnPastALogFileThatIsInUse()
+        {
+            ServiceFixture.Connected().Refresh(RefreshType.AutoLockStatus, "true");
+            string log = Path.GetTempFileName();
+            WithForm(form =>
+            {
+                typeof(AutoLockProcess.AutoLockProcess).GetField("bShowLog", Private).SetValue(form, true);
+                // Another user's instance is writing to the shared log.
+                using (new FileStream(log, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    form.WriteLog(log, "while in use");
+                form.WriteLog(log, "afterwards");
+                typeof(AutoLockProcess.AutoLockProcess).GetField("bShowLog", Private).SetValue(form, false);
+            });
+            Assert.EndsWith(" afterwards", File.ReadAllText(log).Trim());
+            File.Delete(log);
         }
 
         private static Process Start()

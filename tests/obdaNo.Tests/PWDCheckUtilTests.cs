@@ -61,6 +61,43 @@ namespace obdaNo.Tests
             }
         }
 
+        [Fact]
+        public void NoLockSettingAllowsRemovalWithThePluginKeyGone()
+        {
+            obdaNo.Client.Client client = ServiceFixture.Connected();
+            for (int i = 0; i < 9; i++)
+                client.SetDevLockStatus((DeviceType)i, LockStatus.RdOnly);
+            const string Key = obdaNo.Serv.Main.Main.PluginKey, Saved = Key + "Saved";
+            using (RegistryKey from = Registry.LocalMachine.OpenSubKey(Key), to = Registry.LocalMachine.CreateSubKey(Saved))
+                Copy(from, to);
+            Registry.LocalMachine.DeleteSubKeyTree(Key);
+            try
+            {
+                PWDCheckUtil.PWDCheckUtil form = new PWDCheckUtil.PWDCheckUtil();
+                form.Show();
+                Call(form, "obdaNo2Monitor_Activated", form, EventArgs.Empty);
+                Assert.True(form.IsDisposed);
+                Assert.Equal("1", Uninstallable(RegistryView.Default));
+                Assert.Equal("1", Uninstallable(RegistryView.Registry64));
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(Key, false);
+                using (RegistryKey from = Registry.LocalMachine.OpenSubKey(Saved), to = Registry.LocalMachine.CreateSubKey(Key))
+                    Copy(from, to);
+                Registry.LocalMachine.DeleteSubKeyTree(Saved);
+            }
+        }
+
+        private static void Copy(RegistryKey from, RegistryKey to)
+        {
+            foreach (string name in from.GetValueNames())
+                to.SetValue(name, from.GetValue(name), from.GetValueKind(name));
+            foreach (string name in from.GetSubKeyNames())
+                using (RegistryKey source = from.OpenSubKey(name), target = to.CreateSubKey(name))
+                    Copy(source, target);
+        }
+
         private static string Uninstallable(RegistryView view)
         {
             using (RegistryKey key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, view).OpenSubKey(obdaNo.Serv.Main.Main.PluginKey))
