@@ -112,21 +112,21 @@ namespace obdaNoMenuPlugin
             try
             {
                 Enum.LanScopeStatus ret;
-                RegistryKey IsClientRegKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", false);
-                if (IsClientRegKey != null)
-                {
-                    // Only a value of exactly 1 counts as managed; a missing value makes ToString
-                    // throw, and the catch then reports Unmanaged.
-                    if (System.Convert.ToInt32(IsClientRegKey.GetValue("ISManagedByLANScope").ToString()) == 1)
+                using (RegistryKey IsClientRegKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", false))
+                    if (IsClientRegKey != null)
                     {
-                        ret = Enum.LanScopeStatus.Managed;
+                        // Only a value of exactly 1 counts as managed; a missing value makes ToString
+                        // throw, and the catch then reports Unmanaged.
+                        if (System.Convert.ToInt32(IsClientRegKey.GetValue("ISManagedByLANScope").ToString()) == 1)
+                        {
+                            ret = Enum.LanScopeStatus.Managed;
+                        }
+                        else
+                            ret = Enum.LanScopeStatus.Unmanaged;
+                        IsClientRegKey.Close();
                     }
                     else
                         ret = Enum.LanScopeStatus.Unmanaged;
-                    IsClientRegKey.Close();
-                }
-                else
-                    ret = Enum.LanScopeStatus.Unmanaged;
 
                 return ret;
             }
@@ -164,10 +164,10 @@ namespace obdaNoMenuPlugin
             try
             {
                 string[] ret;
-                RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", false);
                 // Expects a multi-string value; a missing key or a value of another type throws
                 // and yields null, while a missing value returns null directly.
-                ret = (string[])key.GetValue("ExcludeDriveList");
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", false))
+                    ret = (string[])key.GetValue("ExcludeDriveList");
                 return ret;
             }
             catch

@@ -44,7 +44,8 @@ namespace obdaNoMenuPlugin
         ~SingleInstance()
         {
             //释放资源
-           ReleaseMutex();
+            // The finalizer thread does not own the mutex and cannot release it, only close it.
+            if (singleInstMutex != null) singleInstMutex.Close();
         }
 
         /// <summary>
@@ -64,7 +65,8 @@ namespace obdaNoMenuPlugin
         public void Dispose()
         {
             ReleaseMutex();
-            // The mutex is already released here, so the finalizer has nothing left to do.
+            singleInstMutex.Close();
+            // The mutex is already released and closed here, so the finalizer has nothing left to do.
             GC.SuppressFinalize(this);
         }
 
@@ -102,8 +104,7 @@ namespace obdaNoMenuPlugin
             if (created == true)
             {
                 singleInstMutex.ReleaseMutex();
-                // Cleared so a later Dispose or the finalizer does not release the same mutex
-                // twice.
+                // Cleared so a later Dispose does not release the same mutex twice.
                 created = false;
             }
         }

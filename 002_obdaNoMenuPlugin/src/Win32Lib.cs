@@ -73,10 +73,10 @@ namespace obdaNoMenuPlugin
         /// The ConvertSidToStringSid function converts a security identifier (SID) to a string format suitable for display, storage, or transmission.
         /// </summary>
         /// <param name="Sid">SID Sid, pointer to the SID to convert, SID contain SID_IDENTIFIER_AUTHORITY and SID_AND_ATTRIBUTES class</param>
-        /// <param name="StringSid">LPTSTR StringSid, pointer to a null-terminated string to receive the converted SID, string is a unicode value</param>
+        /// <param name="StringSid">LPTSTR *StringSid, receives a pointer to the null-terminated converted SID string, which the caller frees with LocalFree</param>
         /// <returns>1, if the function succeeds, and StringSid point to the string.</returns>
         [DllImport("Advapi32.dll", SetLastError = true)]
-        public static extern bool ConvertSidToStringSid(IntPtr Sid, string StringSid);
+        public static extern bool ConvertSidToStringSid(IntPtr Sid, out IntPtr StringSid);
 
         /// <summary>
         /// The EqualSid function tests whether two security identifiers (SIDs) are equal.

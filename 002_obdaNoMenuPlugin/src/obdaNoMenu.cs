@@ -304,6 +304,8 @@ namespace obdaNoMenuPlugin
                                 default:
                                     break;
                             }
+                            frmCheckpasswd.Dispose();
+                            frmCheckpasswd.Icon.Dispose();
                             this.TopMost = true;
                         }
                         if (passwdMutex != null)
@@ -336,6 +338,8 @@ namespace obdaNoMenuPlugin
                             default:
                                 break;
                         }
+                        frmCheckpasswd.Dispose();
+                        frmCheckpasswd.Icon.Dispose();
                         this.TopMost = true;
                     }
                     if (passwdMutex != null)
@@ -472,8 +476,8 @@ namespace obdaNoMenuPlugin
 
         /// <summary>
         /// Runs on a thread-pool thread because this is System.Timers.Timer. Once the service is
-        /// running and the client connects, it builds the menu and stops the timer; otherwise it
-        /// logs and waits for the next 2-second tick.
+        /// running and the client connects, it builds the menu on the menu's own thread and stops
+        /// the timer; otherwise it logs and waits for the next 2-second tick.
         /// </summary>
         private void CheckClientStartElapsed(System.Object sender, System.Timers.ElapsedEventArgs e)
         {
@@ -483,7 +487,7 @@ namespace obdaNoMenuPlugin
                 ClientLogon(client);
                 if (client.IsConnected)
                 {
-                    initSlideMenu();
+                    this.Invoke((MethodInvoker)initSlideMenu);
                     CheckClientStart.Enabled = false;
                     CheckClientStart.Dispose();
                     WriteLog(strLogFileName, "Connect to service, stop retry");
@@ -719,18 +723,18 @@ namespace obdaNoMenuPlugin
         {
             try
             {
-                RegistryKey subKey = Registry.LocalMachine.OpenSubKey("Software\\alririo\\Empowering Technology 3.0\\log\\obdaNo", false);
-                if (Convert.ToInt32(subKey.GetValue("UI").ToString()) == 1)
-                {
-                    bShowLog = true;
-                    if (!Directory.Exists(strLogDir))
+                using (RegistryKey subKey = Registry.LocalMachine.OpenSubKey("Software\\alririo\\Empowering Technology 3.0\\log\\obdaNo", false))
+                    if (Convert.ToInt32(subKey.GetValue("UI").ToString()) == 1)
                     {
-                        Directory.CreateDirectory(strLogDir);
-                        //创建文件夹
+                        bShowLog = true;
+                        if (!Directory.Exists(strLogDir))
+                        {
+                            Directory.CreateDirectory(strLogDir);
+                            //创建文件夹
+                        }
                     }
-                }
-                else
-                    bShowLog = false;
+                    else
+                        bShowLog = false;
             }
             catch (Exception)
             {

@@ -14,7 +14,9 @@ namespace obdaNo.Tests
     [Collection("service")]
     public class MenuPluginTests
     {
-        public MenuPluginTests(ServiceFixture fixture) { }
+        private readonly ServiceFixture fixture;
+
+        public MenuPluginTests(ServiceFixture fixture) { this.fixture = fixture; }
 
         [Fact]
         public void TurnsReadyAfterThreeSecondsAndAsksForItsText()
@@ -80,6 +82,40 @@ namespace obdaNo.Tests
                     Assert.Equal(LockStatus.Unlock, client.GetDevLockStatus((DeviceType)i));
                 Assert.Equal("No device is locked", Get<Label>(panel, "titleLabel").Text);
             }
+        }
+
+        [Fact]
+        public void ServiceAnsweringLateBuildsThePanelOnItsOwnThread()
+        {
+            obdaNoMenu panel;
+            fixture.Stop();
+            try
+            {
+                panel = (obdaNoMenu)new obdaNoMenuPlugin.obdaNoMenuPlugin().Menu;
+                Assert.False(Get<obdaNo.Client.Client>(panel, "client").IsConnected);
+            }
+            finally
+            {
+                fixture.Start();
+            }
+            using (panel)
+            {
+                // The window that the host's ShowMenu creates; the retry timer then connects.
+                Assert.NotEqual(IntPtr.Zero, panel.Handle);
+                Thread builtOn = null;
+                Get<Label>(panel, "titleLabel").TextChanged += delegate { builtOn = Thread.CurrentThread; };
+                Until(() => builtOn != null);
+                Assert.Same(Thread.CurrentThread, builtOn);
+            }
+        }
+
+        [Fact]
+        public void DisposedSingleInstanceFreesItsName()
+        {
+            string id = Guid.NewGuid().ToString();
+            new SingleInstance(id).Dispose();
+            using (SingleInstance next = new SingleInstance(id))
+                Assert.True(next.IsSingleInstance);
         }
 
         // The panel as the plug-in's Menu builds it: with both services running, its constructor
