@@ -61,6 +61,8 @@ namespace ellaVia
                             }
                         }
                     }
+                    Win32Lib.FreeSid(adminSid);
+                    Marshal.FreeHGlobal(pTokenGroupsBuffer);
                 }
                 return false;
             }
@@ -106,7 +108,9 @@ namespace ellaVia
                 {
                     client.Connect();  //Connect to the service if it's not connected
 
-                    while (true)
+                    // Waits up to three seconds; a service that does not answer leaves the client
+                    // unconnected instead of holding the caller forever.
+                    for (int i = 0; i < 3; i++)
                     {
                         if (client.IsConnected)
                             break;
@@ -123,6 +127,7 @@ namespace ellaVia
                 string[] szDriveArray;
                 RegistryKey SubKey = Registry.LocalMachine.OpenSubKey(@"Software\alririo\Empowering Technology 3.0\Framework\Plugins\obdaNo");
                 szDriveArray = (string[])SubKey.GetValue("ExcludeDriveList");
+                SubKey.Close();
 
                 return szDriveArray;
             }

@@ -96,6 +96,7 @@ namespace ellaVia
                     // the null dereference below throws and is swallowed by the catch.
                     RegistryKey findKey = Registry.LocalMachine.OpenSubKey(@"Software\alririo\Empowering Technology 3.0\Framework", false);
                     filePath = findKey.GetValue("BaseFolder").ToString() + @"\eLock\AutoLockProcess\AutoLockProcess.exe".Replace('\\', System.IO.Path.DirectorySeparatorChar);
+                    findKey.Close();
                     Process.Start(filePath);
                 }
             }

@@ -37,11 +37,12 @@ namespace ellaVia
         }
 
         /// <summary>
-        /// Destructor
+        /// Destructor: runs on the finalizer thread, which never owns the mutex, so it only closes
+        /// the handle (none when the constructor failed)
         /// </summary>
         ~SingleInstance()
         {
-            ReleaseMutex();
+            singleInstMutex?.Close();
         }
 
         /// <summary>
@@ -50,6 +51,7 @@ namespace ellaVia
         public void Dispose()
         {
             ReleaseMutex();
+            singleInstMutex.Close();
             GC.SuppressFinalize(this);
         }
 
@@ -94,12 +96,14 @@ namespace ellaVia
 
                 // Bring it to the foreground
                 SetForegroundWindow(hWnd);
+                process.Dispose();
             }
+            currentProcess.Dispose();
 
             try
             {
                 Registry registry = new Registry();
-                Microsoft.Win32.RegistryKey SubKey = registry.OpenSubKey(Framework.Library.Enum.RegistryRoot.LocalMachine, @"SOFTWARE\alririo\Empowering Technology 3.0\Framework\Plugins\obdaNo", true);
+                Microsoft.Win32.RegistryKey SubKey = registry.OpenSubKey(Framework.Library.Enum.RegistryRoot.LocalMachine, @"SOFTWARE\alririo\Empowering Technology 3.0\Framework\Plugins\obdaNo", false);
                 if (null != SubKey)
                 {
                     if (null != SubKey.GetValue("PwdDlgCaption"))

@@ -51,7 +51,7 @@ namespace ellaVia
         public static extern IntPtr FreeSid(IntPtr pSid);
 
         [DllImport("Advapi32.dll", SetLastError = true)]
-        public static extern bool ConvertSidToStringSid(IntPtr Sid, string StringSid);
+        public static extern bool ConvertSidToStringSid(IntPtr Sid, out IntPtr StringSid);
 
         [DllImport("Advapi32.dll", SetLastError = true)]
         public static extern bool EqualSid(IntPtr pSid1, IntPtr pSid2);

@@ -361,6 +361,7 @@ namespace ellaVia
                                     bSetPWDStatus = false;
                                     break;
                             }
+                            objSetPasswordDlg.Dispose();
 
                         }
 
@@ -496,9 +497,9 @@ namespace ellaVia
                 obdaNoTab.SelectedIndex = 0;
             }
 
-            catch (Exception)
+            catch (Exception e)
             {
-               
+                WriteLog(strLogFileName, "obdaNo(), " + e.ToString());
             }
         }
 

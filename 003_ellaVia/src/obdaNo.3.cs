@@ -83,6 +83,7 @@ namespace ellaVia
                     // value throws here and is swallowed by the catch below, so no help opens.
                     RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\Alririo\\Empowering Technology 3.0\\" + "Framework", false);
                     strBaseFolder = key.GetValue("BaseFolder").ToString();
+                    key.Close();
                     string helpFile;
                     // A culture with a non-empty parent uses the parent's LCID for the file name,
                     // so regional variants of one language share a help file.
@@ -439,8 +440,8 @@ namespace ellaVia
                     break;
                 case Enum.UIType.Aspire_120DPI:
                     DevicePage.TabImage = Properties.Resources.Aspire_120dpi_MainIcon_Devices_N;
-                    SettingPage.TabImage = Properties.Resources.Aspire_120dpi_MainIcon_Authorization_N;
-                    AuthPage.TabImage = Properties.Resources.Aspire_120dpi_MainIcon_Settings_N;
+                    SettingPage.TabImage = Properties.Resources.Aspire_120dpi_MainIcon_Settings_N;
+                    AuthPage.TabImage = Properties.Resources.Aspire_120dpi_MainIcon_Authorization_N;
                     break;
                 default:
                     DevicePage.TabImage = Properties.Resources.MainIcon_Devices;

@@ -731,7 +731,7 @@ namespace ellaVia
 
         /// <summary>
         /// This rebuilds the client when the file-system status reads as Service_Disconnect. Any
-        /// exception, such as a stopped service, is swallowed, and the old client is kept.
+        /// exception, such as a stopped service, is written to the log.
         /// </summary>
         private void ReConnectServer()
         {
@@ -755,9 +755,9 @@ namespace ellaVia
                     client.LockStatusChanged += new LockStatusChangedHandler(client_LockStatusChanged);
                 }
             }
-            catch
+            catch (Exception e)
             {
-                // The service has been stop, do nothing
+                WriteLog(strLogFileName, "ReConnectServer(), " + e.ToString());
             }
         }
 
@@ -781,6 +781,7 @@ namespace ellaVia
                     {
                         Form NetDeivceMsg = new NetDeivceMessage_Dlg();
                         NetDeivceMsg.ShowDialog();
+                        NetDeivceMsg.Dispose();
                     }
 
                     WriteLog(strLogFileName, "CheckPassword()");
@@ -801,6 +802,8 @@ namespace ellaVia
                             bLock = false;
                             break;
                     }
+                    CheckPWDDlg.Dispose();
+                    CheckPWDDlg.Icon.Dispose();
                 }
                 // The mutex is released on every path, including when a password change was
                 // already running and no dialog was shown.
@@ -842,6 +845,8 @@ namespace ellaVia
                     bLock = false;
                     break;
             }
+            CheckPWDDlg.Dispose();
+            CheckPWDDlg.Icon.Dispose();
             // If ShowDialog throws, this reset never runs, and later lock-all and unlock-all
             // requests are ignored.
             bEnterCheckPWDDlg = false;

@@ -140,12 +140,14 @@ namespace ellaVia
                         }
                     }
                 }
-                // The mutex is released only on the normal path; an exception inside the loop
-                // jumps to the empty catch with the mutex still held by this thread.
-                mutex.ReleaseMutex();
             }
-            catch
+            catch (Exception e)
             {
+                WriteLog(strLogFileName, "EnumAllDrives_Win32(), " + e.ToString());
+            }
+            finally
+            {
+                mutex.ReleaseMutex();
             }
 		}
         /// <summary>
@@ -194,10 +196,8 @@ namespace ellaVia
                         strAntecedent = strAntecedent.Remove(0, strAntecedent.IndexOf('=')+1);
                         strAntecedent = strAntecedent.Remove(strAntecedent.IndexOf(','));
 
-                        char[] strParsingBuffer = strAntecedent.ToCharArray();
-                        // Only the last character is taken as the disk index, so the match works
-                        // only for single-digit indexes; disk 12 would be read as 2.
-                        string strTmpIndex = strParsingBuffer[strParsingBuffer.Length - 1].ToString();
+                        // The disk index is the whole number after '#', so disk 12 is read as 12.
+                        string strTmpIndex = strAntecedent.Substring(strAntecedent.IndexOf('#') + 1);
 
                         for (int i = 0; i < aryFixedDiskIndex.Count; i++)
                         {
@@ -413,8 +413,8 @@ namespace ellaVia
             string[] splitArray;
             string hotkeytext = "";
 
-            // Cleared on every KeyUp, so any path that does not rebuild a combination leaves code
-            // and modifiers at 0 and the change check below sends zeros.
+            // Cleared on every KeyUp, so a cleared box leaves code and modifiers at 0 and the
+            // change check below sends zeros; a refused combination puts back the last ones sent.
             HotKeyData = 0;
             HotKeyModifiers = 0;
 
@@ -499,9 +499,11 @@ namespace ellaVia
                             else
                             {
                                 // An unaccepted combination restores the last accepted text
-                                // instead of showing the raw keys.
+                                // instead of showing the raw keys, and sends nothing.
                                 if (this.txtBox_ShortCut.Text != null)
                                     this.txtBox_ShortCut.Text = strHotkeyOrig;
+                                HotKeyData = Convert.ToInt32(strTmpHotKeyData);
+                                HotKeyModifiers = Convert.ToInt32(strTmpHotKeyModifiers);
                             }
                         }
                         else
@@ -642,15 +644,15 @@ namespace ellaVia
             // For multi screen
             this.Location = Framework.Utility.eAPHelper.GetApStartPosition(this.Size);
 
-            // Non-administrators get a zero-size window, -1 is written as the stored handle, and
-            // the form is disposed.
+            // Non-administrators get a zero-size window and the form is disposed; they cannot write
+            // HKLM, so RecordHandleValue leaves the stored handle as it is.
             if (!ISAdminUser)
             {
                 this.Size = new Size(0, 0);
 
                 WriteLog(strLogFileName, "Not administrator user");
                 // MainUIHandle holds -1 whenever no usable window exists, so a reader can tell
-                // that the UI is not open.
+                // that the UI is not open; this window never recorded a handle there.
                 RecordHandleValue("-1");
                 base.Dispose();
             }
@@ -695,6 +697,10 @@ namespace ellaVia
 
         private void RecordHandleValue(string handleValue)
         {
+            // A user who is not an administrator cannot write HKLM.
+            if (!ISAdminUser)
+                return;
+
             Framework.Utility.Registry instRegistryCtrl = new Framework.Utility.Registry();
 
             // Uses the 64-bit HKLM view on x64, while InitSettingPage reads through the default
@@ -755,6 +761,7 @@ namespace ellaVia
                 {
                     this.bShowLog = false;
                 }
+                baseKey.Close();
             }
             catch
             {
@@ -880,6 +887,7 @@ namespace ellaVia
                     string strPRPath = "";
                     RegistryKey rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Alririo\\Empowering Technology 3.0\\Framework", false);
                     strPRPath = rKey.GetValue("BaseFolder").ToString();
+                    rKey.Close();
                     // The icon path comes from BaseFolder in the registry; any failure leaves the
                     // current icon in place.
                     this.Icon = new Icon(strPRPath + "\\obdaNo\\Image\\obdaNo.ico");

@@ -188,8 +188,8 @@ namespace ellaVia
         public void FillRectangleRectangle(PaintEventArgs e)
         {
             Bitmap _bitmap;
-            // These initial brush and rectangle values are replaced in every branch before they
-            // are used.
+            // The brush's initial color and the rectangle are replaced in every branch before they
+            // are used; the one brush is disposed at the end.
             SolidBrush _brush = new SolidBrush(Color.FromArgb(255, 203, 215, 255));
             Rectangle _rectangle = new Rectangle(0, 0, 23, 134);
             TextureBrush _texturebrush;
@@ -200,14 +200,14 @@ namespace ellaVia
                 // further down is still drawn.
                 if ((Convert.ToInt32(CurUIType) & 3) == 0)
                 {
-                    _brush = new SolidBrush(Color.FromArgb(229, 236, 239));
+                    _brush.Color = Color.FromArgb(229, 236, 239);
                     // The panel background starts at y 24, directly under the 24-pixel title bar,
                     // and ends at 297. The 6-pixel bottom edge strip at 297 then closes the frame
                     // to 303, the control's designer height.
                     _rectangle = new Rectangle(0, 24, 469, 273);
                     e.Graphics.FillRectangle(_brush, _rectangle);
 
-                    _brush = new SolidBrush(Color.FromArgb(255, 203, 215, 255));
+                    _brush.Color = Color.FromArgb(255, 203, 215, 255);
 
                     //Background over
                     _rectangle = new Rectangle(0, 0, 8, 24);
@@ -216,10 +216,10 @@ namespace ellaVia
                     // corner. Without it the bitmap would be sampled from the control origin and
                     // would appear cut at a different place in each piece.
                     _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                    // The using block disposes only the texture brush. The same local variable is
-                    // reassigned for every piece, so each brush has to be released before it is
-                    // replaced.
-                    using (_texturebrush)
+                    // Each resource read decodes a new bitmap, so the using block disposes it with
+                    // the texture brush. The same locals are reassigned for every piece, so each
+                    // has to be released before it is replaced.
+                    using (_bitmap) using (_texturebrush)
                     {
                         _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                         e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -228,7 +228,7 @@ namespace ellaVia
                     _rectangle = new Rectangle(462, 0, 8, 24);
                     _bitmap = Properties.Resources.obdaNoTitleBar_R;
                     _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                    using (_texturebrush)
+                    using (_bitmap) using (_texturebrush)
                     {
                         _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                         e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -240,7 +240,7 @@ namespace ellaVia
                     _rectangle = new Rectangle(8, 0, 454, 24);
                     _bitmap = Properties.Resources.obdaNoTitleBar_M;
                     _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                    using (_texturebrush)
+                    using (_bitmap) using (_texturebrush)
                     {
                         _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                         e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -250,7 +250,7 @@ namespace ellaVia
                     _rectangle = new Rectangle(222 - sep1_offset, 0, 2, 24);
                     _bitmap = Properties.Resources.obdaNoTitleBarLine;
                     _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                    using (_texturebrush)
+                    using (_bitmap) using (_texturebrush)
                     {
                         _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                         e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -259,7 +259,7 @@ namespace ellaVia
                     _rectangle = new Rectangle(314 - sep2_offset, 0, 2, 24);
                     _bitmap = Properties.Resources.obdaNoTitleBarLine;
                     _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                    using (_texturebrush)
+                    using (_bitmap) using (_texturebrush)
                     {
                         _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                         e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -268,19 +268,19 @@ namespace ellaVia
                     _rectangle = new Rectangle(395 - sep3_offset, 0, 2, 24);
                     _bitmap = Properties.Resources.obdaNoTitleBarLine;
                     _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                    using (_texturebrush)
+                    using (_bitmap) using (_texturebrush)
                     {
                         _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                         e.Graphics.FillRectangle(_texturebrush, _rectangle);
                     }
 
                     //Background gray whit cover the marks at the right of the background
-                    _brush = new SolidBrush(Color.FromArgb(51, 255, 255, 255));
+                    _brush.Color = Color.FromArgb(51, 255, 255, 255);
                     _rectangle = new Rectangle(0, 24, 470, 30);
                     e.Graphics.FillRectangle(_brush, _rectangle);
 
                     //Background left line
-                    _brush = new SolidBrush(Color.FromArgb(255, 203, 215, 255));
+                    _brush.Color = Color.FromArgb(255, 203, 215, 255);
                     //Left wall
                     _rectangle = new Rectangle(0, 24, 1, 273);
                     e.Graphics.FillRectangle(_brush, _rectangle);
@@ -292,7 +292,7 @@ namespace ellaVia
                     _rectangle = new Rectangle(0, 297, 6, 6);
                     _bitmap = Properties.Resources.obdaNoTitleBG_LB;
                     _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                    using (_texturebrush)
+                    using (_bitmap) using (_texturebrush)
                     {
                         _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                         e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -301,18 +301,18 @@ namespace ellaVia
                     _rectangle = new Rectangle(464, 297, 6, 6);
                     _bitmap = Properties.Resources.obdaNoTitleBG_RB;
                     _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                    using (_texturebrush)
+                    using (_bitmap) using (_texturebrush)
                     {
                         _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                         e.Graphics.FillRectangle(_texturebrush, _rectangle);
                     }
 
                     // The bottom edge has two 6-pixel corners with a tiled strip between them. The
-                    // strip spans 6 to 465 and overlaps the right corner at 464 by one pixel.
-                    _rectangle = new Rectangle(6, 297, 459, 6);
+                    // strip spans 6 to 464 and meets the right corner there.
+                    _rectangle = new Rectangle(6, 297, 458, 6);
                     _bitmap = Properties.Resources.obdaNoTitleBG_MB;
                     _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                    using (_texturebrush)
+                    using (_bitmap) using (_texturebrush)
                     {
                         _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                         e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -327,17 +327,17 @@ namespace ellaVia
                 // larger surface.
                 this.Size = new Size(600, 500);
                 
-                _brush = new SolidBrush(Color.FromArgb(229, 236, 239));
+                _brush.Color = Color.FromArgb(229, 236, 239);
                 _rectangle = new Rectangle(0, 24, 596, 348);
                 e.Graphics.FillRectangle(_brush, _rectangle);
 
-                _brush = new SolidBrush(Color.FromArgb(255, 203, 215, 255));
+                _brush.Color = Color.FromArgb(255, 203, 215, 255);
 
                 //Background over
                 _rectangle = new Rectangle(0, 0, 8, 24);
                 _bitmap = Properties.Resources.obdaNoTitleBar_L;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -346,7 +346,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(588, 0, 8, 24);
                 _bitmap = Properties.Resources.obdaNoTitleBar_R;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -355,7 +355,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(8, 0, 580, 24);
                 _bitmap = Properties.Resources.obdaNoTitleBar_M;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -365,7 +365,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(278 - (int)(sep1_offset*1.25), 0, 2, 24);
                 _bitmap = Properties.Resources.obdaNoTitleBarLine;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -374,7 +374,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(393 - (int)(sep2_offset * 1.25), 0, 2, 24);
                 _bitmap = Properties.Resources.obdaNoTitleBarLine;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -383,7 +383,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(494 - (int)(sep3_offset*1.25), 0, 2, 24);
                 _bitmap = Properties.Resources.obdaNoTitleBarLine;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -391,12 +391,12 @@ namespace ellaVia
 
 
                 //Background gray whit cover the marks at the right of the background
-                _brush = new SolidBrush(Color.FromArgb(51, 255, 255, 255));
+                _brush.Color = Color.FromArgb(51, 255, 255, 255);
                 _rectangle = new Rectangle(0, 24, 596, 38);
                 e.Graphics.FillRectangle(_brush, _rectangle);
 
                 //Background left line
-                _brush = new SolidBrush(Color.FromArgb(255, 203, 215, 255));
+                _brush.Color = Color.FromArgb(255, 203, 215, 255);
                 //Left wall
                 _rectangle = new Rectangle(0, 24, 1, 348);
                 e.Graphics.FillRectangle(_brush, _rectangle);
@@ -408,7 +408,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(0, 372, 6, 6);
                 _bitmap = Properties.Resources.obdaNoTitleBG_LB;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -417,7 +417,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(590, 372, 6, 6);
                 _bitmap = Properties.Resources.obdaNoTitleBG_RB;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -426,7 +426,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(6, 372, 584, 6);
                 _bitmap = Properties.Resources.obdaNoTitleBG_MB;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -440,12 +440,12 @@ namespace ellaVia
             // + 6 to 375 - 6).
             if (Is96DPI)
             {
-                _brush = new SolidBrush(Color.FromArgb(229, 236, 239));
+                _brush.Color = Color.FromArgb(229, 236, 239);
                 //Lower left corner
                 _rectangle = new Rectangle(0, 335, 6, 6);
                 _bitmap = Properties.Resources.InfoBG_LT;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -454,7 +454,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(0, 369, 6, 6);
                 _bitmap = Properties.Resources.InfoBG_LB;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -463,7 +463,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(470, 335, 6, 6);
                 _bitmap = Properties.Resources.InfoBG_RT;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -472,7 +472,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(470, 369, 6, 6);
                 _bitmap = Properties.Resources.InfoBG_RB;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -492,12 +492,12 @@ namespace ellaVia
             }
             else
             {
-                _brush = new SolidBrush(Color.FromArgb(229, 236, 239));
+                _brush.Color = Color.FromArgb(229, 236, 239);
                 //Lower left corner
                 _rectangle = new Rectangle(0, 419, 6, 6);
                 _bitmap = Properties.Resources.InfoBG_LT;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -506,7 +506,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(0, 462, 6, 6);
                 _bitmap = Properties.Resources.InfoBG_LB;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -515,7 +515,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(588, 419, 6, 6);
                 _bitmap = Properties.Resources.InfoBG_RT;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -524,7 +524,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(588, 462, 6, 6);
                 _bitmap = Properties.Resources.InfoBG_RB;
                 _texturebrush = new TextureBrush(_bitmap, WrapMode.Tile);
-                using (_texturebrush)
+                using (_bitmap) using (_texturebrush)
                 {
                     _texturebrush.TranslateTransform(_rectangle.X, _rectangle.Y);
                     e.Graphics.FillRectangle(_texturebrush, _rectangle);
@@ -541,6 +541,7 @@ namespace ellaVia
                 _rectangle = new Rectangle(588, 425, 6, 37);
                 e.Graphics.FillRectangle(_brush, _rectangle);
             }
+            _brush.Dispose();
         }
 
         /// <summary>
@@ -599,16 +600,17 @@ namespace ellaVia
                 _rect = new Rectangle(firstLabelPos.X - 14 - (int)(text1_offset*1.25), firstLabelPos.Y - 50, 173 + label1_size, 100);
                 TextRenderer.DrawText(e.Graphics, FirstLabelValue, label1.Font, _rect, label1.ForeColor, _flags);
 
-                // The caption for each column after the first also shifts by the unscaled offset
-                // of the separator to its left. Moving a separator therefore drags the next
-                // caption with it, and text2_offset adds a further 1.25-scaled shift.
-                _rect = new Rectangle(SecondLabelPos.X - 14 - sep1_offset - (int)(text2_offset * 1.25), SecondLabelPos.Y - 50, 173 + label2_size, 100);
+                // The caption for each column after the first also shifts by the offset of the
+                // separator to its left, scaled by 1.25 as the separator line is. Moving a
+                // separator therefore drags the next caption with it, and text2_offset adds a
+                // further 1.25-scaled shift.
+                _rect = new Rectangle(SecondLabelPos.X - 14 - (int)(sep1_offset * 1.25) - (int)(text2_offset * 1.25), SecondLabelPos.Y - 50, 173 + label2_size, 100);
                 TextRenderer.DrawText(e.Graphics, SecondLabelValue, label1.Font, _rect, label1.ForeColor, _flags);
 
-                _rect = new Rectangle(ThirdLabelPos.X - 14 - sep2_offset - (int)(text3_offset * 1.25), ThirdLabelPos.Y - 50, 173 + label3_size, 100);
+                _rect = new Rectangle(ThirdLabelPos.X - 14 - (int)(sep2_offset * 1.25) - (int)(text3_offset * 1.25), ThirdLabelPos.Y - 50, 173 + label3_size, 100);
                 TextRenderer.DrawText(e.Graphics, ThirdLabelValue, label1.Font, _rect, label1.ForeColor, _flags);
 
-                _rect = new Rectangle(ForthLabelPos.X - 14 - sep3_offset - (int)(text4_offset * 1.25), ForthLabelPos.Y - 50, 173 + label4_size, 100);
+                _rect = new Rectangle(ForthLabelPos.X - 14 - (int)(sep3_offset * 1.25) - (int)(text4_offset * 1.25), ForthLabelPos.Y - 50, 173 + label4_size, 100);
                 TextRenderer.DrawText(e.Graphics, ForthLabelValue, label1.Font, _rect, label1.ForeColor, _flags);
 
             }

@@ -181,7 +181,7 @@ namespace ellaVia
                 // are zero; otherwise only the information strip is painted.
                 if (((int)CurUIType & 3) == 0)
                 {
-                    myBrush = new SolidBrush(Color.FromArgb(235, 241, 225));
+                    myBrush.Color = Color.FromArgb(235, 241, 225);
 
                     // Create rectangle.
                     rect = new Rectangle(0, 24, 469, 273);
@@ -189,11 +189,11 @@ namespace ellaVia
                     // translucent band drawn after it sit on top.
                     e.Graphics.FillRectangle(myBrush, rect);
 
-                    myBrush = new SolidBrush(Color.FromArgb(255, 203, 215, 255));
+                    myBrush.Color = Color.FromArgb(255, 203, 215, 255);
 
                     rect = new Rectangle(0, 0, 8, 24);
                     img = Resources.obdaNoTitleBar_L_AS;
-                    using (TextureBrush tBrush = new TextureBrush(img, WrapMode.Tile))
+                    using (img) using (TextureBrush tBrush = new TextureBrush(img, WrapMode.Tile))
                     {
                         tBrush.TranslateTransform(rect.X, rect.Y);
                         e.Graphics.FillRectangle(tBrush, rect);
@@ -203,7 +203,7 @@ namespace ellaVia
                     // the 470-pixel title bar with no gap.
                     rect = new Rectangle(462, 0, 8, 24);
                     img = Resources.obdaNoTitleBar_R_AS;
-                    using (TextureBrush tBrush1 = new TextureBrush(img, WrapMode.Tile))
+                    using (img) using (TextureBrush tBrush1 = new TextureBrush(img, WrapMode.Tile))
                     {
                         tBrush1.TranslateTransform(rect.X, rect.Y);
                         e.Graphics.FillRectangle(tBrush1, rect);
@@ -211,7 +211,7 @@ namespace ellaVia
 
                     rect = new Rectangle(8, 0, 454, 24);
                     img = Resources.obdaNoTitleBar_M_AS;
-                    using (TextureBrush tBrush2 = new TextureBrush(img, WrapMode.Tile))
+                    using (img) using (TextureBrush tBrush2 = new TextureBrush(img, WrapMode.Tile))
                     {
                         tBrush2.TranslateTransform(rect.X, rect.Y);
                         e.Graphics.FillRectangle(tBrush2, rect);
@@ -222,7 +222,7 @@ namespace ellaVia
                     // 10 so it stays beside the line.
                     rect = new Rectangle(222 - sep1_offset, 0, 2, 24);
                     img = Resources.obdaNoTitleBarLine_AS;
-                    using (TextureBrush tBrush3 = new TextureBrush(img, WrapMode.Tile))
+                    using (img) using (TextureBrush tBrush3 = new TextureBrush(img, WrapMode.Tile))
                     {
                         tBrush3.TranslateTransform(rect.X, rect.Y);
                         e.Graphics.FillRectangle(tBrush3, rect);
@@ -230,7 +230,7 @@ namespace ellaVia
 
                     rect = new Rectangle(314 - sep2_offset, 0, 2, 24);
                     img = Resources.obdaNoTitleBarLine_AS;
-                    using (TextureBrush tBrush4 = new TextureBrush(img, WrapMode.Tile))
+                    using (img) using (TextureBrush tBrush4 = new TextureBrush(img, WrapMode.Tile))
                     {
                         tBrush4.TranslateTransform(rect.X, rect.Y);
                         e.Graphics.FillRectangle(tBrush4, rect);
@@ -238,7 +238,7 @@ namespace ellaVia
 
                     rect = new Rectangle(395 - sep3_offset, 0, 2, 24);
                     img = Resources.obdaNoTitleBarLine_AS;
-                    using (TextureBrush tBrush5 = new TextureBrush(img, WrapMode.Tile))
+                    using (img) using (TextureBrush tBrush5 = new TextureBrush(img, WrapMode.Tile))
                     {
                         tBrush5.TranslateTransform(rect.X, rect.Y);
                         e.Graphics.FillRectangle(tBrush5, rect);
@@ -246,11 +246,11 @@ namespace ellaVia
 
                     // Alpha 51 of 255 is about 20% white, a light band over the top 30 pixels of
                     // the body.
-                    myBrush = new SolidBrush(Color.FromArgb(51, 255, 255, 255));
+                    myBrush.Color = Color.FromArgb(51, 255, 255, 255);
                     rect = new Rectangle(0, 24, 470, 30);
                     e.Graphics.FillRectangle(myBrush, rect);
 
-                    myBrush = new SolidBrush(Color.FromArgb(255, 203, 215, 255));
+                    myBrush.Color = Color.FromArgb(255, 203, 215, 255);
                     // One-pixel side borders run the full body height (24 to 297) and meet the
                     // bottom edge tiles at y 297.
                     rect = new Rectangle(0, 24, 1, 273);
@@ -260,7 +260,7 @@ namespace ellaVia
 
                     rect = new Rectangle(0, 297, 6, 6);
                     img = Resources.obdaNoTitleBG_LB_AS;
-                    using (TextureBrush tBrush6 = new TextureBrush(img, WrapMode.Tile))
+                    using (img) using (TextureBrush tBrush6 = new TextureBrush(img, WrapMode.Tile))
                     {
                         tBrush6.TranslateTransform(rect.X, rect.Y);
                         e.Graphics.FillRectangle(tBrush6, rect);
@@ -268,17 +268,17 @@ namespace ellaVia
 
                     rect = new Rectangle(464, 297, 6, 6);
                     img = Resources.obdaNoTitleBG_RB_AS;
-                    using (TextureBrush tBrush7 = new TextureBrush(img, WrapMode.Tile))
+                    using (img) using (TextureBrush tBrush7 = new TextureBrush(img, WrapMode.Tile))
                     {
                         tBrush7.TranslateTransform(rect.X, rect.Y);
                         e.Graphics.FillRectangle(tBrush7, rect);
                     }
 
-                    // The bottom edge runs from x 6 to 465 and slightly overlaps the right corner
-                    // at 464, so no gap shows between them.
-                    rect = new Rectangle(6, 297, 459, 6);
+                    // The bottom edge runs from x 6 to 464 and meets the right corner there, so no
+                    // gap shows between them and the corner keeps its first column.
+                    rect = new Rectangle(6, 297, 458, 6);
                     img = Resources.obdaNoTitleBG_MB_AS;
-                    using (TextureBrush tBrush8 = new TextureBrush(img, WrapMode.Tile))
+                    using (img) using (TextureBrush tBrush8 = new TextureBrush(img, WrapMode.Tile))
                     {
                         tBrush8.TranslateTransform(rect.X, rect.Y);
                         e.Graphics.FillRectangle(tBrush8, rect);
@@ -291,17 +291,17 @@ namespace ellaVia
                 // needed for the enlarged layout.
                 this.Size = new Size(600, 500);
                 
-                myBrush = new SolidBrush(Color.FromArgb(235, 241, 225));
+                myBrush.Color = Color.FromArgb(235, 241, 225);
 
                 // Create rectangle.
                 rect = new Rectangle(0, 24, 596, 348);
                 e.Graphics.FillRectangle(myBrush, rect);
 
-                myBrush = new SolidBrush(Color.FromArgb(255, 203, 215, 255));
+                myBrush.Color = Color.FromArgb(255, 203, 215, 255);
 
                 rect = new Rectangle(0, 0, 8, 24);
                 img = Resources.obdaNoTitleBar_L_AS;
-                using (TextureBrush tBrush = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush, rect);
@@ -309,7 +309,7 @@ namespace ellaVia
 
                 rect = new Rectangle(588, 0, 8, 24);
                 img = Resources.obdaNoTitleBar_R_AS;
-                using (TextureBrush tBrush1 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush1 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush1.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush1, rect);
@@ -317,7 +317,7 @@ namespace ellaVia
 
                 rect = new Rectangle(8, 0, 580, 24);
                 img = Resources.obdaNoTitleBar_M_AS;
-                using (TextureBrush tBrush2 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush2 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush2.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush2, rect);
@@ -328,7 +328,7 @@ namespace ellaVia
                 // against 212 at 96 DPI.
                 rect = new Rectangle(278 - (int)(sep1_offset * 1.25), 0, 2, 24);
                 img = Resources.obdaNoTitleBarLine_AS;
-                using (TextureBrush tBrush3 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush3 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush3.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush3, rect);
@@ -336,7 +336,7 @@ namespace ellaVia
 
                 rect = new Rectangle(393 - (int)(sep2_offset * 1.25), 0, 2, 24);
                 img = Resources.obdaNoTitleBarLine_AS;
-                using (TextureBrush tBrush4 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush4 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush4.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush4, rect);
@@ -344,18 +344,18 @@ namespace ellaVia
 
                 rect = new Rectangle(494 - (int)(sep3_offset * 1.25), 0, 2, 24);
                 img = Resources.obdaNoTitleBarLine_AS;
-                using (TextureBrush tBrush5 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush5 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush5.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush5, rect);
                 }
                
-                myBrush = new SolidBrush(Color.FromArgb(51, 255, 255, 255));
+                myBrush.Color = Color.FromArgb(51, 255, 255, 255);
                 // The enlarged band is 38 tall, about 30 x 1.25, and keeps the same 20% white.
                 rect = new Rectangle(0, 24, 596, 38);
                 e.Graphics.FillRectangle(myBrush, rect);
 
-                myBrush = new SolidBrush(Color.FromArgb(255, 203, 215, 255));
+                myBrush.Color = Color.FromArgb(255, 203, 215, 255);
                 rect = new Rectangle(0, 24, 1, 348);
                 e.Graphics.FillRectangle(myBrush, rect);
                 rect = new Rectangle(595, 24, 1, 348);
@@ -363,7 +363,7 @@ namespace ellaVia
 
                 rect = new Rectangle(0, 372, 6, 6);
                 img = Resources.obdaNoTitleBG_LB_AS;
-                using (TextureBrush tBrush6 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush6 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush6.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush6, rect);
@@ -371,7 +371,7 @@ namespace ellaVia
 
                 rect = new Rectangle(590, 372, 6, 6);
                 img = Resources.obdaNoTitleBG_RB_AS;
-                using (TextureBrush tBrush7 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush7 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush7.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush7, rect);
@@ -379,7 +379,7 @@ namespace ellaVia
 
                 rect = new Rectangle(6, 372, 584, 6);
                 img = Resources.obdaNoTitleBG_MB_AS;
-                using (TextureBrush tBrush8 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush8 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush8.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush8, rect);
@@ -390,11 +390,11 @@ namespace ellaVia
             // middle and the left and right edges between the corners.
             if (Is96DPI)
             {
-                myBrush = new SolidBrush(Color.FromArgb(235, 241, 225));
+                myBrush.Color = Color.FromArgb(235, 241, 225);
 
                 rect = new Rectangle(0, 335, 6, 6);
                 img = Resources.InfoBG_LT_AS;
-                using (TextureBrush tBrush = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush, rect);
@@ -402,7 +402,7 @@ namespace ellaVia
 
                 rect = new Rectangle(0, 369, 6, 6);
                 img = Resources.InfoBG_LB_AS;
-                using (TextureBrush tBrush1 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush1 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush1.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush1, rect);
@@ -410,7 +410,7 @@ namespace ellaVia
 
                 rect = new Rectangle(470, 335, 6, 6);
                 img = Resources.InfoBG_RT_AS;
-                using (TextureBrush tBrush2 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush2 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush2.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush2, rect);
@@ -418,7 +418,7 @@ namespace ellaVia
 
                 rect = new Rectangle(470, 369, 6, 6);
                 img = Resources.InfoBG_RB_AS;
-                using (TextureBrush tBrush3 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush3 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush3.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush3, rect);
@@ -437,11 +437,11 @@ namespace ellaVia
             }
             else
             {
-                myBrush = new SolidBrush(Color.FromArgb(235, 241, 225));
+                myBrush.Color = Color.FromArgb(235, 241, 225);
 
                 rect = new Rectangle(0, 419, 6, 6);
                 img = Resources.InfoBG_LT_AS;
-                using (TextureBrush tBrush = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush, rect);
@@ -449,7 +449,7 @@ namespace ellaVia
 
                 rect = new Rectangle(0, 462, 6, 6);
                 img = Resources.InfoBG_LB_AS;
-                using (TextureBrush tBrush1 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush1 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush1.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush1, rect);
@@ -457,7 +457,7 @@ namespace ellaVia
 
                 rect = new Rectangle(588, 419, 6, 6);
                 img = Resources.InfoBG_RT_AS;
-                using (TextureBrush tBrush2 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush2 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush2.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush2, rect);
@@ -465,7 +465,7 @@ namespace ellaVia
 
                 rect = new Rectangle(588, 462, 6, 6);
                 img = Resources.InfoBG_RB_AS;
-                using (TextureBrush tBrush3 = new TextureBrush(img, WrapMode.Tile))
+                using (img) using (TextureBrush tBrush3 = new TextureBrush(img, WrapMode.Tile))
                 {
                     tBrush3.TranslateTransform(rect.X, rect.Y);
                     e.Graphics.FillRectangle(tBrush3, rect);
@@ -482,6 +482,7 @@ namespace ellaVia
                 rect = new Rectangle(588, 425, 6, 37);
                 e.Graphics.FillRectangle(myBrush, rect);
             }
+            myBrush.Dispose();
         }
         
         /// <summary>
@@ -523,18 +524,18 @@ namespace ellaVia
             else
             {
                 TextFormatFlags fermat = TextFormatFlags.ExpandTabs | TextFormatFlags.HorizontalCenter | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
-                // When enlarged, only the text offsets are scaled by 1.25. The separator offsets
-                // are subtracted unscaled, and all four boxes are 173 wide plus their label size.
+                // When enlarged, the text and separator offsets are scaled by 1.25, as the separator
+                // lines are, and all four boxes are 173 wide plus their label size.
                 Rectangle rectangle = new Rectangle(firstLabelPos.X - 14 - (int)(text1_offset * 1.25), firstLabelPos.Y - 50, 173 + label1_size, 100);
                 TextRenderer.DrawText((IDeviceContext)e.Graphics, FirstLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
 
-                rectangle = new Rectangle(SecondLabelPos.X - 14 - sep1_offset - (int)(text2_offset * 1.25), SecondLabelPos.Y - 50, 173 + label2_size, 100);
+                rectangle = new Rectangle(SecondLabelPos.X - 14 - (int)(sep1_offset * 1.25) - (int)(text2_offset * 1.25), SecondLabelPos.Y - 50, 173 + label2_size, 100);
                 TextRenderer.DrawText((IDeviceContext)e.Graphics, SecondLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
 
-                rectangle = new Rectangle(ThirdLabelPos.X - 14 - sep2_offset - (int)(text3_offset * 1.25), ThirdLabelPos.Y - 50, 173 + label3_size, 100);
+                rectangle = new Rectangle(ThirdLabelPos.X - 14 - (int)(sep2_offset * 1.25) - (int)(text3_offset * 1.25), ThirdLabelPos.Y - 50, 173 + label3_size, 100);
                 TextRenderer.DrawText((IDeviceContext)e.Graphics, ThirdLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
 
-                rectangle = new Rectangle(ForthLabelPos.X - 14 - sep3_offset - (int)(text4_offset * 1.25), ForthLabelPos.Y - 50, 173 + label4_size, 100);
+                rectangle = new Rectangle(ForthLabelPos.X - 14 - (int)(sep3_offset * 1.25) - (int)(text4_offset * 1.25), ForthLabelPos.Y - 50, 173 + label4_size, 100);
                 TextRenderer.DrawText((IDeviceContext)e.Graphics, ForthLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
 
             }            

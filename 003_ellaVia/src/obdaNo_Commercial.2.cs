@@ -1065,6 +1065,7 @@ namespace ellaVia
                     // The file path hangs off the BaseFolder value under the local machine
                     // Framework key.
                     fileDir = rk.GetValue( "BaseFolder" ).ToString();
+                    rk.Close();
 
                     // Add this for Branding
                     if( Thread.CurrentThread.CurrentUICulture.Parent.ToString().Length != 0 )

@@ -288,7 +288,7 @@ namespace ellaVia
             }
             else
             {
-                style = 0;
+                style = 2;
             }
 
             iFlag = Dpi | style;
@@ -333,8 +333,8 @@ namespace ellaVia
                     break;
                 case Enum.UIType.Aspire_120DPI:
                     DevicePage.TabImage = ellaVia.Properties.Resources.Aspire_120dpi_MainIcon_Devices_N;
-                    SettingPage.TabImage = ellaVia.Properties.Resources.Aspire_120dpi_MainIcon_Authorization_N;
-                    AuthPage.TabImage = ellaVia.Properties.Resources.Aspire_120dpi_MainIcon_Settings_N;
+                    SettingPage.TabImage = ellaVia.Properties.Resources.Aspire_120dpi_MainIcon_Settings_N;
+                    AuthPage.TabImage = ellaVia.Properties.Resources.Aspire_120dpi_MainIcon_Authorization_N;
                     break;
                 default:
                     DevicePage.TabImage = ellaVia.Properties.Resources.MainIcon_Devices;

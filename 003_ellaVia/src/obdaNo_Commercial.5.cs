@@ -33,8 +33,8 @@ namespace ellaVia
         {
             try
             {
-                // The mutex keeps the list clear and refill in one piece. On any exception the
-                // catch below skips ReleaseMutex.
+                // The mutex keeps the list clear and refill in one piece. It is released in the
+                // finally below, on any exception too.
                 mutex.WaitOne();
                 
                 StringBuilder DevicePath = new StringBuilder(250);
@@ -129,10 +129,14 @@ namespace ellaVia
                     
 
                 }
-                mutex.ReleaseMutex();
             }
-            catch
+            catch (Exception exp)
             {
+                WriteLog(strLogFileName, "EnumAllDrives_Win32(), " + exp.ToString());
+            }
+            finally
+            {
+                mutex.ReleaseMutex();
             }
             
         }
@@ -167,7 +171,7 @@ namespace ellaVia
                         if ((pnpDeviceId.IndexOf("IDE") == 0 || pnpDeviceId.IndexOf("SCSI") == 0))
                         {
                             // The index is stored as a string so that it can be compared with the
-                            // single character taken from the partition reference below.
+                            // number taken from the partition reference below.
                             indexList.Add(diskDrive["Index"].ToString());
                         }
                     }
@@ -194,10 +198,9 @@ namespace ellaVia
                         // the first comma, leaving "Disk #1 with its leading quote.
                         antecedent = antecedent.Remove(0, antecedent.IndexOf('=') + 1);
                         antecedent = antecedent.Remove(antecedent.IndexOf(','));
-                        char[] antecedentChars = antecedent.ToCharArray();
-                        // Only the last character is taken as the disk index, so "Disk #1" gives
-                        // "1". A two-digit index such as "Disk #12" gives "2".
-                        string diskIndex = antecedentChars[antecedentChars.Length - 1].ToString();
+                        // The disk index is the whole number after '#', so "Disk #1" gives "1"
+                        // and "Disk #12" gives "12".
+                        string diskIndex = antecedent.Substring(antecedent.IndexOf('#') + 1);
 
 
                         for (int i = 0; i < indexList.Count; i++)
@@ -430,7 +433,8 @@ namespace ellaVia
             // Loads the stored data and modifiers into the temporary strings. The service is
             // refreshed below only when the new values differ from them.
             ReadHotKeyInitData();
-            // Reset so that a cleared or rejected key sends 0/0 to the service.
+            // Reset so that a cleared key sends 0/0 to the service; a rejected one puts the stored
+            // values back below and sends nothing.
             HotKeyData = 0;
             HotKeyModifiers = 0;
 
@@ -527,6 +531,8 @@ namespace ellaVia
                                 {
                                     this.txtBox_ShortCut.Text = strHotkeyOrig;
                                 }
+                                HotKeyData = Convert.ToInt32(strTmpHotKeyData);
+                                HotKeyModifiers = Convert.ToInt32(strTmpHotKeyModifiers);
                             }
                         }
                         else
@@ -759,10 +765,13 @@ namespace ellaVia
 
         /// <summary>
         /// Writes the handle string to HKLM. If the obdaNo subkey is missing, it is created under
-        /// the Framework key. Without write access this throws to the caller.
+        /// the Framework key. A user who is not an administrator cannot write HKLM, so nothing is
+        /// written for them.
         /// </summary>
         private void RecordHandleValue(string handleValue)
         {
+          if (false == this.ISAdminUser)
+            return;
           Framework.Utility.Registry regTool = new Framework.Utility.Registry();
           Microsoft.Win32.RegistryKey key = regTool.OpenSubKey(Framework.Library.Enum.RegistryRoot.RootLocalMachine, "SOFTWARE\\alririo\\Empowering Technology 3.0\\Framework\\Plugins\\obdaNo", true);
           if (key == null)
@@ -813,6 +822,7 @@ namespace ellaVia
             {
                 bShowLog = false;
             }
+            Key.Close();
         }
             catch
             {
@@ -940,6 +950,7 @@ namespace ellaVia
                   string processFolder = "";
                   RegistryKey pathKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Alririo\\Empowering Technology 3.0\\Framework", false);
                   processFolder = pathKey.GetValue("BaseFolder").ToString();
+                  pathKey.Close();
                   this.Icon = new System.Drawing.Icon(processFolder + "\\obdaNo\\Image\\obdaNo.ico");
                 }
             }

@@ -592,12 +592,15 @@ namespace ellaVia
                     CommonFunction.ClientLogon(client);                                        
 
                     // The handler is attached only after logon so events come from the
-                    // authenticated client. Any exception during the reconnect is swallowed, which
+                    // authenticated client. Any exception during the reconnect is logged, and it
                     // can leave client null.
                     client.LockStatusChanged += new LockStatusChangedHandler(client_LockStatusChanged);
                 }
             }
-            catch { }
+            catch (Exception exp)
+            {
+                WriteLog(strLogFileName, "ReConnectServer(), " + exp.ToString());
+            }
         }
 
         /// <summary>
@@ -626,6 +629,7 @@ namespace ellaVia
                             NetDeivceMessage_Dlg instMsgBox = new NetDeivceMessage_Dlg();
                             // Show message
                             instMsgBox.ShowDialog();
+                            instMsgBox.Dispose();
                         }
                     }
 
@@ -654,6 +658,8 @@ namespace ellaVia
                             }
                             break;
                     }
+                    dlgCheckPW.Dispose();
+                    dlgCheckPW.Icon.Dispose();
                 }
                 // The mutex is released whether or not the password step ran, before any change is
                 // sent to the service.
@@ -701,6 +707,8 @@ namespace ellaVia
                     }
                     break;
             }
+            dlgCheckPW.Dispose();
+            dlgCheckPW.Icon.Dispose();
             bEnterCheckPWDDlg = false;
 
             return bRet;

@@ -435,6 +435,7 @@ namespace ellaVia
                                     bSetPWDStatus = false;
                                     break;
                             }
+                            dlgPasswordSetup.Dispose();
 
                             WriteLog(strLogFileName, "obdaNo_Commercial(), 3");
 
@@ -554,8 +555,9 @@ namespace ellaVia
                 picBox_Desp.Location = new Point(picBox_Desp.Location.X, picBox_Desp.Location.Y + 5);
                 this.obdaNoTab.SelectedIndex = 0;
             }
-            catch (System.Exception)
+            catch (System.Exception exp)
             {
+                WriteLog(strLogFileName, "obdaNo_Commercial(), " + exp.ToString());
             }
              
         }
