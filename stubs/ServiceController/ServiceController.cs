@@ -1,5 +1,5 @@
 // Stand-in for the Windows service manager's System.ServiceProcess.ServiceController, which Mono
-// leaves unimplemented on Linux; only what AutoLockProcess and 002 call. A service is Running while a process
+// leaves unimplemented on Linux; only what AutoLockProcess and obdaNoMenuPlugin call. A service is Running while a process
 // runs the program that its ImagePath names, where Windows keeps it, and Stopped otherwise.
 using System.ComponentModel;
 using System.IO;

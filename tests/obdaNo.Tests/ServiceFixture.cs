@@ -8,7 +8,7 @@ namespace obdaNo.Tests
 {
     /// <summary>
     /// Runs the real obdaNoServ service in the test process, on its own IPC port, as the service
-    /// host would start it, and registers the process as the services that AutoLockProcess and 002 ask the
+    /// host would start it, and registers the process as the services that AutoLockProcess and obdaNoMenuPlugin ask the
     /// service manager about: this one, and the framework's, whose plug-in host the tests play.
     /// </summary>
     public class ServiceFixture : IDisposable
