@@ -1,4 +1,4 @@
-// Example for 005: what PasswordFucntion.isCheckPasswordRunning answers before, while and after a
+// Example for ellaViaPasswordCenter: what PasswordFucntion.isCheckPasswordRunning answers before, while and after a
 // check-password dialog is open in this process (under Mono, named events are process-local).
 // Run it under a display: xvfb-run -a mono build/ellaViaPasswordCenter.Example.exe
 using System;
