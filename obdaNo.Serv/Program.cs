@@ -112,7 +112,7 @@ namespace obdaNo.Serv.Service
             , string lpServiceName
             , string lpDisplayName
             , uint dwDesiredAccess
-            , uint dwSerivceType
+            , uint dwServiceType
             , uint dwStartType
             , uint dwErrorControl
             , string lpBinaryPathName

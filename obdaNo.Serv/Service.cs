@@ -75,14 +75,14 @@ namespace obdaNo.Serv.Service
             properties["connectionTimeout"] = 500;
             properties["authorizedGroup"] = ImpersonateUser.GetNameByWellKnownSidType(WellKnownSidType.BuiltinUsersSid);
 
-            BinaryServerFormatterSinkProvider serverChannel = new BinaryServerFormatterSinkProvider();
-            serverChannel.TypeFilterLevel = TypeFilterLevel.Low;
-            BinaryClientFormatterSinkProvider clientChannel = new BinaryClientFormatterSinkProvider();
+            BinaryServerFormatterSinkProvider serverProvider = new BinaryServerFormatterSinkProvider();
+            serverProvider.TypeFilterLevel = TypeFilterLevel.Low;
+            BinaryClientFormatterSinkProvider clientProvider = new BinaryClientFormatterSinkProvider();
 
             channel = new IpcChannel(
                 properties, 
-                clientChannel, 
-                serverChannel
+                clientProvider, 
+                serverProvider
             );
 
             outputTimeEnd("Prepare IPC channel");
@@ -171,12 +171,11 @@ namespace obdaNo.Serv.Service
         protected override void OnShutdown()
         {
             Program.SERVICE_STATUS serviceStatus = new Program.SERVICE_STATUS();
-            bool bResult = false;
             serviceStatus.serviceType = (int)(Program.SERVICE_WIN32_OWN_PROCESS | Program.SERVICE_INTERACTIVE_PROCESS);
             serviceStatus.currentState = Program.State.SERVICE_STOPPED;
             serviceStatus.win32ExitCode = 0;
 
-            bResult = Program.SetServiceStatus(this.ServiceHandle, ref serviceStatus);
+            Program.SetServiceStatus(this.ServiceHandle, ref serviceStatus);
             base.OnShutdown();
         }
 
