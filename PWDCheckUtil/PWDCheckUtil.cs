@@ -299,7 +299,7 @@ namespace PWDCheckUtil
 			this.Name = "PWDCheckUtil";
 			this.ShowInTaskbar = false;
 			this.Closed += new System.EventHandler(this.PWDCheckUtil_Closed);
-			this.Activated += new System.EventHandler(obdaNo2Monitor_Activated);
+			this.Activated += new System.EventHandler(PWDCheckUtil_Activated);
 			this.ResumeLayout(false);
 
 		}
@@ -410,7 +410,7 @@ namespace PWDCheckUtil
 		/// Activation hides the borderless form and runs the check. The form only serves as an
 		/// owner for the password dialog.
 		/// </summary>
-		private void obdaNo2Monitor_Activated(object sender, System.EventArgs e)
+		private void PWDCheckUtil_Activated(object sender, System.EventArgs e)
 		{
 			this.Hide();
 			CheckPWD();

@@ -75,7 +75,7 @@ namespace obdaNo.Tests
             {
                 PWDCheckUtil.PWDCheckUtil form = new PWDCheckUtil.PWDCheckUtil();
                 form.Show();
-                Call(form, "obdaNo2Monitor_Activated", form, EventArgs.Empty);
+                Call(form, "PWDCheckUtil_Activated", form, EventArgs.Empty);
                 Assert.True(form.IsDisposed);
                 Assert.Equal("1", Uninstallable(RegistryView.Default));
                 Assert.Equal("1", Uninstallable(RegistryView.Registry64));
@@ -111,7 +111,7 @@ namespace obdaNo.Tests
             Registry.LocalMachine.CreateSubKey(obdaNo.Serv.Main.Main.PluginKey).SetValue("Uninstallable", "");
             PWDCheckUtil.PWDCheckUtil form = new PWDCheckUtil.PWDCheckUtil();
             form.Show();
-            Answer(() => Call(form, "obdaNo2Monitor_Activated", form, EventArgs.Empty), passwords);
+            Answer(() => Call(form, "PWDCheckUtil_Activated", form, EventArgs.Empty), passwords);
             return form;
         }
     }
