@@ -269,7 +269,7 @@ namespace obdaNoMenuPlugin
                         // The main UI is brought forward first, then sent the custom message with
                         // wParam 2. The half-second sleep gives it time to act before the
                         // synthetic click at the current cursor position.
-                        Win32Lib.PostMessage((IntPtr)iPreHandle, 16963, 2, IntPtr.Zero);
+                        Win32Lib.PostMessage((IntPtr)iPreHandle, Constant.ShowCheckPWDMSG, Constant.UnlockAll, IntPtr.Zero);
                         System.Threading.Thread.Sleep(500);
 
                         mouse_event(MouseEventLeftDown, 0, 0, 0, new IntPtr());
@@ -617,7 +617,7 @@ namespace obdaNoMenuPlugin
         {
             // Nine device kinds are queried, so a count of 9 means every one reported Locked; a
             // count in between gets the singular or plural label text with the number in front.
-            if (iLockCount == 9)
+            if (iLockCount == Constant.TotalDeviceCount)
             {
                 topBtn.Enabled = false;
                 bottomBtn.Enabled = true;
