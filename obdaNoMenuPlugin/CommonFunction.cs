@@ -44,10 +44,10 @@ namespace obdaNoMenuPlugin
                     pIdentifierAuthority.value = new byte[6];
                     // Authority bytes 0,0,0,0,0,5 form the NT authority; the two subauthorities
                     // 0x20 and 0x220 form the local Administrators group SID.
-                    pIdentifierAuthority.value[5] = 0x05;
+                    pIdentifierAuthority.value[5] = Constant.SECURITY_NT_AUTHORITY;
 
                     IntPtr AllocAndInitSID_ptr = (IntPtr)0;
-                    ret = Win32Lib.AllocateAndInitializeSid(ref pIdentifierAuthority, 2, 0x00000020, 0x00000220, 0, 0, 0, 0, 0, 0, out AllocAndInitSID_ptr);
+                    ret = Win32Lib.AllocateAndInitializeSid(ref pIdentifierAuthority, 2, Constant.SECURITY_BUILTIN_DOMAIN_RID, Constant.DOMAIN_ALIAS_RID_ADMINS, 0, 0, 0, 0, 0, 0, out AllocAndInitSID_ptr);
 
                     if (Win32Lib.IsValidSid(AllocAndInitSID_ptr))
                     {

@@ -21,7 +21,7 @@ namespace obdaNoMenuPlugin
             /// SizeConst must match ANYSIZE_ARRAY; only the first GroupCount entries are
             /// meaningful, and a token with more than 100 groups is cut off.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 100)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constant.ANYSIZE_ARRAY)]
             public SID_AND_ATTRIBUTES[] Groups;
         }
 
