@@ -247,7 +247,6 @@ namespace obdaNoMenuPlugin
             if (bSetPWDStatus == true)
             {
                 WriteLog(strLogFileName, "In bottomBtn_Click, Password Existed~");
-                iPreHandle = 0;
                 iPreHandle = GetLockMainUIHandle();
                 
                 // The handle is read from the registry a second time and compared, so a missing or
