@@ -779,9 +779,9 @@ namespace ellaVia
                     // prompt.
                     if (tmpNHDLockStatus != NHDLockStatus && tmpNHDLockStatus == LockStatus.Readonly)
                     {
-                        Form NetDeivceMsg = new NetDeivceMessage_Dlg();
-                        NetDeivceMsg.ShowDialog();
-                        NetDeivceMsg.Dispose();
+                        Form NetDeviceMsg = new NetDeviceMessage_Dlg();
+                        NetDeviceMsg.ShowDialog();
+                        NetDeviceMsg.Dispose();
                     }
 
                     WriteLog(strLogFileName, "CheckPassword()");

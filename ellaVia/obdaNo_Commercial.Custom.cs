@@ -626,7 +626,7 @@ namespace ellaVia
                         // dialog; it does not cancel the apply.
                         if (tmpNHDLockStatus == LockStatus.RDONLY)
                         {
-                            NetDeivceMessage_Dlg instMsgBox = new NetDeivceMessage_Dlg();
+                            NetDeviceMessage_Dlg instMsgBox = new NetDeviceMessage_Dlg();
                             // Show message
                             instMsgBox.ShowDialog();
                             instMsgBox.Dispose();

@@ -6,9 +6,9 @@ namespace ellaVia
     /// <summary>
     /// Shown before the password check when network drives are newly set to read-only.
     /// </summary>
-    public class NetDeivceMessage_Dlg : Form
+    public class NetDeviceMessage_Dlg : Form
     {
-        public NetDeivceMessage_Dlg()
+        public NetDeviceMessage_Dlg()
         {
             Text = "obdaNo";
             FormBorderStyle = FormBorderStyle.FixedDialog;
