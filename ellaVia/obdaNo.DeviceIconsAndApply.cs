@@ -579,7 +579,7 @@ namespace ellaVia
                     }
                 }
             }
-            else if (m.Msg == 16963)
+            else if (m.Msg == Constant.ShowCheckPWDMSG)
             {
                 // This stops a second password dialog from opening while one is already up, for
                 // example when the same request arrives twice.
@@ -592,7 +592,7 @@ namespace ellaVia
                         WriteLog(strLogFileName, "Get m.Msg == Constant.ShowCheckPWDMSG");
                         // A WParam of 1 means lock all and 2 means unlock all. Any other value is
                         // logged and otherwise ignored.
-                        if (m.WParam.ToInt32() == 1)
+                        if (m.WParam.ToInt32() == Constant.LockAll)
                         {
                             WriteLog(strLogFileName, "Get m.WParam.ToInt32() == Constant.LockAll");
                             if (bCheckPWDAction())
@@ -606,7 +606,7 @@ namespace ellaVia
                                 }
                             }
                         }
-                        if (m.WParam.ToInt32() == 2)
+                        if (m.WParam.ToInt32() == Constant.UnlockAll)
                         {
                             WriteLog(strLogFileName, "Get m.WParam.ToInt32() == Constant.UnlockAll");
                             if (bCheckPWDAction())

@@ -104,7 +104,7 @@ namespace ellaVia
                     {
                         if ((helpHandle = NativeAPI.FindWindow(null, helpTitle)) != 0)
                         {
-                            NativeAPI.ShowWindow((IntPtr)helpHandle, 9);
+                            NativeAPI.ShowWindow((IntPtr)helpHandle, SW_RESTORE);
                             NativeAPI.SetForegroundWindow((IntPtr)helpHandle);
                             return;
                         }
@@ -155,7 +155,7 @@ namespace ellaVia
                             if (k > 5)
                                 break;
                         }
-                        NativeAPI.ShowWindow((IntPtr)helpHandle, 9);
+                        NativeAPI.ShowWindow((IntPtr)helpHandle, SW_RESTORE);
                         NativeAPI.SetForegroundWindow((IntPtr)helpHandle);
                     }
                 }
@@ -166,11 +166,11 @@ namespace ellaVia
                     int Maintitle = 0;
                     int IEHelpTitle = 0;
                     Maintitle = NativeAPI.FindWindow(null, "Alririo obdaNo Management Help");
-                    NativeAPI.ShowWindow((IntPtr)Maintitle, 9);
+                    NativeAPI.ShowWindow((IntPtr)Maintitle, SW_RESTORE);
                     NativeAPI.SetForegroundWindow((IntPtr)Maintitle);
 
                     IEHelpTitle = NativeAPI.FindWindow(null, "HTML Help");
-                    NativeAPI.ShowWindow((IntPtr)IEHelpTitle, 9);
+                    NativeAPI.ShowWindow((IntPtr)IEHelpTitle, SW_RESTORE);
                     NativeAPI.SetForegroundWindow((IntPtr)IEHelpTitle);
                 }
             }
