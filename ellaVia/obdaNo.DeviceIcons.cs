@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Config = ellaVia;
 using obdaNo.Client;
 using obdaNo.Serv.Interface;
 using ellaVia.Properties;
@@ -21,20 +20,20 @@ namespace ellaVia
         {
             // CheckedChanged fires on both the button being checked and the one being cleared, so
             // this guard makes only the newly checked Lock button swap the picture.
-            if (((System.Windows.Forms.RadioButton)radBtn_AllDevice_Lock).Checked)
+            if (radBtn_AllDevice_Lock.Checked)
             {
                 switch (CurUIType)
                 {
-                    case Config.Enum.UIType.TravelMate_96DPI:
+                    case Enum.UIType.TravelMate_96DPI:
                         picBox_AllDevices.Image = Resources.TM_96_LockAll;
                         break;
-                    case Config.Enum.UIType.TravelMate_120DPI:
+                    case Enum.UIType.TravelMate_120DPI:
                         picBox_AllDevices.Image = Resources.TM_120_LockAll;
                         break;
-                    case Config.Enum.UIType.Aspire_96DPI:
+                    case Enum.UIType.Aspire_96DPI:
                         picBox_AllDevices.Image = Resources.AS_96_LockAll;
                         break;
-                    case Config.Enum.UIType.Aspire_120DPI:
+                    case Enum.UIType.Aspire_120DPI:
                         picBox_AllDevices.Image = Resources.AS_120_LockAll;
                         break;
                     default:
@@ -54,20 +53,20 @@ namespace ellaVia
         {
             // The guard skips the event raised when this button is being unchecked, so the lock
             // handler's image is not overwritten.
-            if (((System.Windows.Forms.RadioButton)radBtn_AllDevice_Unlock).Checked)
+            if (radBtn_AllDevice_Unlock.Checked)
             {
                 switch (CurUIType)
                 {
-                    case Config.Enum.UIType.TravelMate_96DPI:
+                    case Enum.UIType.TravelMate_96DPI:
                         picBox_AllDevices.Image = Resources.TM_96_UnlockAll;
                         break;
-                    case Config.Enum.UIType.TravelMate_120DPI:
+                    case Enum.UIType.TravelMate_120DPI:
                         picBox_AllDevices.Image = Resources.TM_120_UnlockAll;
                         break;
-                    case Config.Enum.UIType.Aspire_96DPI:
+                    case Enum.UIType.Aspire_96DPI:
                         picBox_AllDevices.Image = Resources.AS_96_UnlockAll;
                         break;
-                    case Config.Enum.UIType.Aspire_120DPI:
+                    case Enum.UIType.Aspire_120DPI:
                         picBox_AllDevices.Image = Resources.AS_120_UnlockAll;
                         break;
                     default:
@@ -86,14 +85,14 @@ namespace ellaVia
         /// checks the matching option button. The image choice and the button choice use the same
         /// three-way status test and must stay in step.
         /// </summary>
-        private void SetRHDDriveIcon(Config.Enum.UIType uiType)
+        private void SetRHDDriveIcon(Enum.UIType uiType)
         {
             // There is no default branch here, unlike the all-device handlers: an unmatched uiType
             // leaves the current RHD picture as it is, while the radio buttons below are still
             // updated.
             switch (uiType)
             {
-                case Config.Enum.UIType.TravelMate_96DPI:
+                case Enum.UIType.TravelMate_96DPI:
                     if (RHDLockStatus == LockStatus.Unlock)
                     {
                         picBox_RHD.Image = Resources.TM_96_RM_U;
@@ -110,7 +109,7 @@ namespace ellaVia
                         picBox_RHD.Image = Resources.TM_96_RM_R;
                     }
                     break;
-                case Config.Enum.UIType.TravelMate_120DPI:
+                case Enum.UIType.TravelMate_120DPI:
                     if (RHDLockStatus == LockStatus.Unlock)
                     {
                         picBox_RHD.Image = Resources.TM_120_RM_U;
@@ -124,7 +123,7 @@ namespace ellaVia
                         picBox_RHD.Image = Resources.TM_120_RM_R;
                     }
                     break;
-                case Config.Enum.UIType.Aspire_96DPI:
+                case Enum.UIType.Aspire_96DPI:
                     if (RHDLockStatus == LockStatus.Unlock)
                     {
                         picBox_RHD.Image = Resources.AS_96_RM_U;
@@ -138,7 +137,7 @@ namespace ellaVia
                         picBox_RHD.Image = Resources.AS_96_RM_R;
                     }
                     break;
-                case Config.Enum.UIType.Aspire_120DPI:
+                case Enum.UIType.Aspire_120DPI:
                     if (RHDLockStatus == LockStatus.Unlock)
                     {
                         picBox_RHD.Image = Resources.AS_120_RM_U;
@@ -176,12 +175,12 @@ namespace ellaVia
         /// Optical-drive counterpart of SetRHDDriveIcon: the icon follows uiType and ODDLockStatus,
         /// and the option buttons follow ODDLockStatus alone.
         /// </summary>
-        private void SetODDDriveIcon(Config.Enum.UIType uiType)
+        private void SetODDDriveIcon(Enum.UIType uiType)
         {
             // An unmatched uiType leaves picBox_ODD unchanged, because this switch has no default.
             switch (uiType)
             {
-                case Config.Enum.UIType.TravelMate_96DPI:
+                case Enum.UIType.TravelMate_96DPI:
                     if (ODDLockStatus == LockStatus.Unlock)
                     {
                         picBox_ODD.Image = Resources.TM_96_OP_U;
@@ -197,7 +196,7 @@ namespace ellaVia
                         picBox_ODD.Image = Resources.TM_96_OP_R;
                     }
                     break;
-                case Config.Enum.UIType.TravelMate_120DPI:
+                case Enum.UIType.TravelMate_120DPI:
                     if (ODDLockStatus == LockStatus.Unlock)
                     {
                         picBox_ODD.Image = Resources.TM_120_OP_U;
@@ -211,7 +210,7 @@ namespace ellaVia
                         picBox_ODD.Image = Resources.TM_120_OP_R;
                     }
                     break;
-                case Config.Enum.UIType.Aspire_96DPI:
+                case Enum.UIType.Aspire_96DPI:
                     if (ODDLockStatus == LockStatus.Unlock)
                     {
                         picBox_ODD.Image = Resources.AS_96_OP_U;
@@ -225,7 +224,7 @@ namespace ellaVia
                         picBox_ODD.Image = Resources.AS_96_OP_R;
                     }
                     break;
-                case Config.Enum.UIType.Aspire_120DPI:
+                case Enum.UIType.Aspire_120DPI:
                     if (ODDLockStatus == LockStatus.Unlock)
                     {
                         picBox_ODD.Image = Resources.AS_120_OP_U;
