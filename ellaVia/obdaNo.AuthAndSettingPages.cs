@@ -467,12 +467,12 @@ namespace ellaVia
                                 // Map type 2 converts a virtual key to its character; printable
                                 // ASCII 33..126 is shown as that character, otherwise the key name
                                 // from KeyData is used.
-                                uint unsign = Win32Lib.MapVirtualKey((uint)e.KeyCode, 2);
-                                if (unsign >= 33 && unsign <= 126)
+                                uint mappedChar = Win32Lib.MapVirtualKey((uint)e.KeyCode, 2);
+                                if (mappedChar >= 33 && mappedChar <= 126)
                                 {
                                     //use virtual key code
 
-                                    String strVal = Convert.ToChar(unsign).ToString();
+                                    String strVal = Convert.ToChar(mappedChar).ToString();
                                     hotkeytext = hotkeytext + " + " + strVal;
                                 }
                                 else
@@ -665,8 +665,8 @@ namespace ellaVia
 
             // The call reports whether the change-password dialog is running; the result only
             // picks the log message, and the mutex it may hand back is closed just below.
-            bool bPwdDlgRuning = !PasswordFunctions.isChangePasswordRunning(ref passwdMutex);
-            if (bPwdDlgRuning)
+            bool bPwdDlgNotRunning = !PasswordFunctions.isChangePasswordRunning(ref passwdMutex);
+            if (bPwdDlgNotRunning)
             {
                 WriteLog(strLogFileName, "CheckPassword dialog not existed");
             }

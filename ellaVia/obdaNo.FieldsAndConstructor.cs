@@ -442,7 +442,7 @@ namespace ellaVia
                         // RegisterWindowMessage returns the same message id to every process that
                         // registers the same string. This lets the reply to LanScope use an id
                         // that both sides agree on.
-                        this.LanScopeWindowHandle = Win32Lib.RegisterWindowMessage(Constant.REGSTR_ADMINWORK_MANAGEMENT);
+                        this.LanScopeMessageId = Win32Lib.RegisterWindowMessage(Constant.REGSTR_ADMINWORK_MANAGEMENT);
 
                         //init tabpage icon
                         this.AuthPage.TabImage = Properties.Resources.MainIcon_Authorization_N;

@@ -114,10 +114,10 @@ namespace ellaVia
         private readonly Enum.UIType CurUIType;
         private obdaNoLabel_ASPIRE instLabel;
         /// <summary>
-        /// Handle of another top-level window kept as uint for the uint ShowWindow and
-        /// SetForegroundWindow overloads below.
+        /// Message id that RegisterWindowMessage returns for Constant.REGSTR_ADMINWORK_MANAGEMENT;
+        /// LanScope registers the same string, so both sides agree on it.
         /// </summary>
-        private uint LanScopeWindowHandle;
+        private uint LanScopeMessageId;
         /// <summary>
         /// Drive letters excluded from the removable-disk lock; null or empty means no drive is
         /// excluded.
@@ -157,7 +157,7 @@ namespace ellaVia
         private static extern bool SetForegroundWindow(IntPtr hWnd);
 
         /// <summary>
-        /// Second ShowWindow overload taking the handle as uint, to match LanScopeWindowHandle;
+        /// Second ShowWindow overload taking the handle as uint;
         /// both overloads bind to the same user32 export, so the handle must fit in 32 bits for
         /// this form to pass it intact.
         /// </summary>
