@@ -28,17 +28,17 @@ namespace ellaVia
         /// </summary>
         private void SetUISize(Enum.UIType uiType)
         {
-            int d;
+            int sepLineWidth;
             // The separator line fills the space left of a 513-pixel row after the shortcut-key
             // label and a 4 + 20 pixel margin. For example, a 300-pixel label leaves 513 - 300 - 4
             // - 20 = 189 pixels.
-            d = 513 - label_Desp_ShortcutKey.Size.Width - 4 - 20;
+            sepLineWidth = 513 - label_Desp_ShortcutKey.Size.Width - 4 - 20;
             // A wide label could make the remainder negative, so it is clamped to zero to keep the
             // width from going below zero.
-            if (d < 0) d = 0;
+            if (sepLineWidth < 0) sepLineWidth = 0;
             // This width is set before the 120 DPI branch, so that branch scales the computed
             // width rather than the designer's width.
-            picBox_SepLine_1.Size = new Size(d, picBox_SepLine_1.Size.Height);
+            picBox_SepLine_1.Size = new Size(sepLineWidth, picBox_SepLine_1.Size.Height);
             // The minute label gets a fixed width of 150 on every path. In the 120 DPI branch it
             // is later scaled to (int)(150 * 1.25) = 187.
             label_Minute.Size = new Size(150, label_Minute.Size.Height);

@@ -154,7 +154,7 @@ namespace ellaVia
         /// 120 DPI coordinates. The offset and size arguments are kept exactly as given and are
         /// scaled only at paint time.
         /// </summary>
-        public obdaNoLabel(Enum.UIType cutUIType,int in_sep1_offset,int in_sep2_offset,int in_sep3_offset, int in_text1_offset, int in_text2_offset
+        public obdaNoLabel(Enum.UIType curUIType,int in_sep1_offset,int in_sep2_offset,int in_sep3_offset, int in_text1_offset, int in_text2_offset
             , int in_text3_offset, int in_text4_offset, int in_label1_size, int in_label2_size
             , int in_label3_size, int in_label4_size)
         {
@@ -173,7 +173,7 @@ namespace ellaVia
             this.label4_size = in_label4_size;
 
             //Is96DPI is to determine whether it is 96DPI.
-            if (cutUIType == Enum.UIType.Aspire_96DPI || cutUIType == Enum.UIType.TravelMate_96DPI)
+            if (curUIType == Enum.UIType.Aspire_96DPI || curUIType == Enum.UIType.TravelMate_96DPI)
                 Is96DPI = true;
             else
                 Is96DPI = false;
