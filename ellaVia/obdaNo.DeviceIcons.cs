@@ -159,15 +159,15 @@ namespace ellaVia
             // CheckedChanged on this button and on whichever sibling it clears.
             if (RHDLockStatus == LockStatus.Unlock)
             {
-                ((System.Windows.Forms.RadioButton)radBtn_RHD_Unlock).Checked = true;
+                radBtn_RHD_Unlock.Checked = true;
             }
             else if (RHDLockStatus == LockStatus.LockedOut)
             {
-                ((System.Windows.Forms.RadioButton)radBtn_RHD_Lock).Checked = true;
+                radBtn_RHD_Lock.Checked = true;
             }
             else
             {
-                ((System.Windows.Forms.RadioButton)radBtn_RHD_RdOnly).Checked = true;
+                radBtn_RHD_RdOnly.Checked = true;
             }
         }
 
@@ -245,15 +245,15 @@ namespace ellaVia
             // Statuses other than Unlock and LockedOut select read-only.
             if (ODDLockStatus == LockStatus.Unlock)
             {
-                ((System.Windows.Forms.RadioButton)radBtn_ODD_Unlock).Checked = true;
+                radBtn_ODD_Unlock.Checked = true;
             }
             else if (ODDLockStatus == LockStatus.LockedOut)
             {
-                ((System.Windows.Forms.RadioButton)radBtn_ODD_Lock).Checked = true;
+                radBtn_ODD_Lock.Checked = true;
             }
             else
             {
-                ((System.Windows.Forms.RadioButton)radBtn_ODD_RdOnly).Checked = true;
+                radBtn_ODD_RdOnly.Checked = true;
             }
         }
     }
