@@ -347,8 +347,7 @@ namespace AutoLockProcess
                         this.bShowPWDDialog = true;
 
                         WriteLog(strLogFileName, "Got hotkey");
-                        AutoLockProcess mainForm = this;
-                        iCount = mainForm.iCheckLockCount();
+                        iCount = this.iCheckLockCount();
 
                         WriteLog(strLogFileName, "Current Lock count = " + iCount.ToString());
 
@@ -397,7 +396,7 @@ namespace AutoLockProcess
                                 if (!PasswordFunctions.isChangePasswordRunning(ref outputEvent))
                                 {
                                     CheckPassword checkPassword = new CheckPassword();
-                                    (checkPassword as Form).Icon = new Icon(Framework.Library.Helper.BaseFolder + "//obdaNo//obdaNo.ico");
+                                    checkPassword.Icon = new Icon(Framework.Library.Helper.BaseFolder + "//obdaNo//obdaNo.ico");
 
                                     // Only OK and Cancel are handled; any other result leaves
                                     // bContinue false and ChangeStateCount at 9 until status
