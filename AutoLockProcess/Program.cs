@@ -179,7 +179,7 @@ namespace AutoLockProcess
                     // This first call passes no buffer and only reports the size needed in
                     // dwInfoBufferSize; its return value is overwritten below.
                     isTokenInformation = Win32Lib.GetTokenInformation(currentWindowsIdentity.Token, TOKEN_INFORMATION_CLASS.TokenGroups, IntPtr.Zero, dwInfoBufferSize, out dwInfoBufferSize);
-                    IntPtr alloctmpInfoBufferSize = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)dwInfoBufferSize);
+                    IntPtr pTokenGroupsBuffer = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)dwInfoBufferSize);
 
                     SID_IDENTIFIER_AUTHORITY pAuthority = new SID_IDENTIFIER_AUTHORITY();
                     pAuthority.value = new byte[6];
@@ -192,17 +192,17 @@ namespace AutoLockProcess
                     
                     if (Win32Lib.IsValidSid(pAdministratorsGroup))
                     {
-                        isTokenInformation = Win32Lib.GetTokenInformation(currentWindowsIdentity.Token, TOKEN_INFORMATION_CLASS.TokenGroups, alloctmpInfoBufferSize, dwInfoBufferSize, out dwInfoBufferSize);
+                        isTokenInformation = Win32Lib.GetTokenInformation(currentWindowsIdentity.Token, TOKEN_INFORMATION_CLASS.TokenGroups, pTokenGroupsBuffer, dwInfoBufferSize, out dwInfoBufferSize);
 
                         if (isTokenInformation)
                         {
                             // The buffer starts with the group count (a DWORD); the
                             // SID_AND_ATTRIBUTES array begins at the Groups field offset, which
                             // includes any padding on 64-bit.
-                            uint ptrGroupsSid = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(alloctmpInfoBufferSize);
-                            IntPtr pSidAndAttributes = alloctmpInfoBufferSize + (int)System.Runtime.InteropServices.Marshal.OffsetOf(typeof(TOKEN_GROUPS), "Groups");
+                            uint dwGroupCount = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(pTokenGroupsBuffer);
+                            IntPtr pSidAndAttributes = pTokenGroupsBuffer + (int)System.Runtime.InteropServices.Marshal.OffsetOf(typeof(TOKEN_GROUPS), "Groups");
 
-                            for (uint Index = 0; Index < ptrGroupsSid; Index++)
+                            for (uint Index = 0; Index < dwGroupCount; Index++)
                             {
                                 SID_AND_ATTRIBUTES sidAndAttributes = (SID_AND_ATTRIBUTES)System.Runtime.InteropServices.Marshal.PtrToStructure(pSidAndAttributes, typeof(SID_AND_ATTRIBUTES));
 
@@ -212,7 +212,7 @@ namespace AutoLockProcess
                                     // a false result.
                                     Win32Lib.FreeSid(pAdministratorsGroup);
                                     // Free memory
-                                    System.Runtime.InteropServices.Marshal.FreeHGlobal(alloctmpInfoBufferSize);
+                                    System.Runtime.InteropServices.Marshal.FreeHGlobal(pTokenGroupsBuffer);
                                     return true;
                                 }
                                 // Steps one array element forward; the element size differs
@@ -222,7 +222,7 @@ namespace AutoLockProcess
                         }
                         Win32Lib.FreeSid(pAdministratorsGroup);
                     }
-                    System.Runtime.InteropServices.Marshal.FreeHGlobal(alloctmpInfoBufferSize);
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal(pTokenGroupsBuffer);
                 }
                 return false;
             }
@@ -270,14 +270,14 @@ namespace AutoLockProcess
             {
                 // Only copies in the active console session count; the same program in another
                 // session, such as a remote one, does not block this start.
-                int currentUserSid = WTSGetActiveConsoleSessionId();
+                int activeSessionId = WTSGetActiveConsoleSessionId();
                 Process current = Process.GetCurrentProcess();
                 Process[] processes = Process.GetProcessesByName(current.ProcessName);
                 foreach (Process process in processes)
                 {
                     if (process.Id != current.Id)
                     {
-                        if (process.SessionId == currentUserSid)
+                        if (process.SessionId == activeSessionId)
                         {
                             // The full path must match too, so a same-named exe from another
                             // folder is not counted. MainModule can throw for processes this one
