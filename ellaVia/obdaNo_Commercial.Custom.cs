@@ -386,13 +386,13 @@ namespace ellaVia
         {
             // 0x0219 is WM_DEVICECHANGE; only arrival (0x8000) and remove-complete (0x8004) are
             // acted on, so queries and pending removals are ignored.
-            if (m.Msg == 0x0219)
+            if (m.Msg == NativeAPI.Win32.WM_DEVICECHANGE)
             {
                 // WM_DEVICECHANGE
                 WriteLog(strLogFileName, "Get WindowsMessages.WM_DEVICECHANGE");
 
-                if (m.WParam.ToInt32() == 0x8000
-                    || m.WParam.ToInt32() == 0x8004)
+                if (m.WParam.ToInt32() == Constant.DBT_DEVICEARRIVAL
+                    || m.WParam.ToInt32() == Constant.DBT_DEVICEREMOVECOMPLETE)
                 {
                     WriteLog(strLogFileName, "Get m.WParam.ToInt32() == Win32.DBT_DEVICEARRIVAL || m.WParam.ToInt32() == Win32.DBT_DEVICEREMOVECOMPLETE");
 
@@ -420,7 +420,7 @@ namespace ellaVia
                     }
                 }
             }
-            else if (m.Msg == 16963)
+            else if (m.Msg == Constant.ShowCheckPWDMSG)
             {
                 // Guards against re-entry: while a password dialog opened by this message is still
                 // up, a second request is ignored rather than stacking another modal dialog.
@@ -436,7 +436,7 @@ namespace ellaVia
 
                     // WParam 1 requests lock-all and 2 requests unlock-all; any other value does
                     // nothing. Both need a successful password check and a connected client.
-                    if (m.WParam.ToInt32() == 1)
+                    if (m.WParam.ToInt32() == Constant.LockAll)
                     {
                         WriteLog(strLogFileName, "Get m.WParam.ToInt32() == Constant.LockAll");
 
@@ -450,7 +450,7 @@ namespace ellaVia
                             }
                         }
                     }
-                    if (m.WParam.ToInt32() == 2)
+                    if (m.WParam.ToInt32() == Constant.UnlockAll)
                     {
                         WriteLog(strLogFileName, "Get m.WParam.ToInt32() == Constant.UnlockAll");
 
@@ -470,7 +470,7 @@ namespace ellaVia
                 // including when the change-password check reported busy.
                 if (passwdMutex != null) passwdMutex.Close(); passwdMutex = null;
             }
-            else if (m.Msg == 16)
+            else if (m.Msg == NativeAPI.Win32.WM_CLOSE)
             {
                 // On WM_CLOSE the form runs its own shutdown, records "-1" as the handle value and
                 // disposes itself; base.WndProc is not called for this message.

@@ -1083,7 +1083,7 @@ namespace ellaVia
                         if( ( processHandle = NativeAPI.FindWindow( null, caption ) ) != 0 )
                         {
                             // Set Window State: Normal
-                            NativeAPI.ShowWindow( (IntPtr)processHandle, 9 );
+                            NativeAPI.ShowWindow( (IntPtr)processHandle, SW_RESTORE );
 
                             // Set focus
                             NativeAPI.SetForegroundWindow( (IntPtr)processHandle );
@@ -1163,7 +1163,7 @@ namespace ellaVia
                         }
 
                         // Set Window State: Normal
-                        NativeAPI.ShowWindow( (IntPtr)processHandle, 9 );
+                        NativeAPI.ShowWindow( (IntPtr)processHandle, SW_RESTORE );
 
                         // Set focus
                         NativeAPI.SetForegroundWindow( (IntPtr)processHandle );
@@ -1175,14 +1175,14 @@ namespace ellaVia
                     int obdaNoHandle = NativeAPI.FindWindow( null, "Alririo obdaNo Management Help" );
                     // Both the management help window and the generic "HTML Help" window are
                     // restored. The one focused last, "HTML Help", ends up in front.
-                    NativeAPI.ShowWindow( (IntPtr)obdaNoHandle, 9 );
+                    NativeAPI.ShowWindow( (IntPtr)obdaNoHandle, SW_RESTORE );
 
                     // Set focus
                     NativeAPI.SetForegroundWindow( (IntPtr)obdaNoHandle );
 
                     // Set window state: normal
                     int helpHandle = NativeAPI.FindWindow( null, "HTML Help" );
-                    NativeAPI.ShowWindow( (IntPtr)helpHandle, 9 );
+                    NativeAPI.ShowWindow( (IntPtr)helpHandle, SW_RESTORE );
 
                     // Set focus
                     NativeAPI.SetForegroundWindow( (IntPtr)helpHandle );
