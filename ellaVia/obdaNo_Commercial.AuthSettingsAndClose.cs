@@ -53,9 +53,9 @@ namespace ellaVia
             
                 bool bIsFixedDrive = false;
                 int nFixedDriveStart=0;
-                int nAfterFixedDriveStart=0;
+                int nFixedDriveEnd=0;
                 nFixedDriveStart = instAuthFuncs.iGetFixedDriveStartIndex();
-                nAfterFixedDriveStart = instAuthFuncs.iGetFixedDriveEndIndex();
+                nFixedDriveEnd = instAuthFuncs.iGetFixedDriveEndIndex();
                 for (int i = 0; i < 26; i++)
                 {
                     bIsFixedDrive = false;
@@ -71,7 +71,7 @@ namespace ellaVia
                         {
                             // Fixed drives count only past the end index. Lower letters stay
                             // hidden even though their type is Fixed.
-                            if (i > nAfterFixedDriveStart)
+                            if (i > nFixedDriveEnd)
                             {
                                 bIsFixedDrive = true;                                
                             }
@@ -728,11 +728,11 @@ namespace ellaVia
             }
             
             // Boundary Condition : CheckPassword dialog is running.
-            bool isDialogNotRunning = false;
+            bool isDialogRunning = false;
             // The mutex this call hands back is closed at once. Only the logged result is used.
-            isDialogNotRunning = PasswordFunctions.isChangePasswordRunning(ref passwdMutex);
+            isDialogRunning = PasswordFunctions.isChangePasswordRunning(ref passwdMutex);
 
-            if (isDialogNotRunning == false)
+            if (isDialogRunning == false)
             {
                 WriteLog(strLogFileName, "CheckPassword dialog not existed");
             }
@@ -860,7 +860,7 @@ namespace ellaVia
             }
         }
 
-        private void obdaNo_FormClosing(object sender, System.Windows.Forms.FormClosedEventArgs e)
+        private void obdaNo_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
             
         }

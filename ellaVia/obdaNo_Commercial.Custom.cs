@@ -429,8 +429,8 @@ namespace ellaVia
           
                 // The lock/unlock request is processed only when no change-password session holds
                 // the shared mutex; otherwise the message is silently dropped.
-                var flag = PasswordFunctions.isChangePasswordRunning(ref passwdMutex);
-                if (flag == false)
+                var bChangePWDRunning = PasswordFunctions.isChangePasswordRunning(ref passwdMutex);
+                if (bChangePWDRunning == false)
                 {
                     WriteLog(strLogFileName, "Get m.Msg == Constant.ShowCheckPWDMSG");
 
@@ -609,14 +609,14 @@ namespace ellaVia
         /// </summary>
         private void btn_Apply_Click(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool bIsTruePWD = false;
 
             if (client.IsConnected == true)
             {
                 WriteLog(strLogFileName, "client connected");
 
-                var flag2 = PasswordFunctions.isChangePasswordRunning(ref passwdMutex);
-                if (flag2 == false)
+                var bChangePWDRunning = PasswordFunctions.isChangePasswordRunning(ref passwdMutex);
+                if (bChangePWDRunning == false)
                 {                    
                     WriteLog(strLogFileName, "CheckPassword()");                    
 
@@ -638,7 +638,7 @@ namespace ellaVia
                     //
                     CheckPassword dlgCheckPW = new CheckPassword();
                     dlgCheckPW.Icon = new Icon(Helper.BaseFolder + "//obdaNo//obdaNo.ico");
-                    // Dialog results other than OK or Cancel leave flag false, so nothing is
+                    // Dialog results other than OK or Cancel leave bIsTruePWD false, so nothing is
                     // applied.
                     switch (dlgCheckPW.ShowDialog(this))
                     {
@@ -646,7 +646,7 @@ namespace ellaVia
                             {
                                 WriteLog(strLogFileName, "CheckPassword success");
 
-                                flag = true;
+                                bIsTruePWD = true;
                                 this.Refresh();
                             }
                             break;
@@ -654,7 +654,7 @@ namespace ellaVia
                             {
                                 WriteLog(strLogFileName, "CheckPassword fail");
 
-                                flag = false;
+                                bIsTruePWD = false;
                             }
                             break;
                     }
@@ -665,7 +665,7 @@ namespace ellaVia
                 // sent to the service.
                 if (passwdMutex != null) passwdMutex.Close(); passwdMutex = null;
 
-                if (flag == true)
+                if (bIsTruePWD == true)
                 {
                     WriteLog(strLogFileName, "ApplyAction()");
 
