@@ -507,19 +507,19 @@ namespace ellaVia
             {
                 TextFormatFlags fermat = TextFormatFlags.ExpandTabs | TextFormatFlags.HorizontalCenter | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
                 Rectangle rectangle = new Rectangle(firstLabelPos.X - 14 - text1_offset, firstLabelPos.Y - 45, 173 + label1_size, 100);
-                TextRenderer.DrawText((IDeviceContext)e.Graphics, FirstLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, FirstLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
 
                 // Subtracting the separator offset keeps each caption moving with the separator
                 // line to its left. Captions two to four are 100 wide at 96 DPI, and the first is
                 // 173.
                 rectangle = new Rectangle(SecondLabelPos.X - 14 - sep1_offset - text2_offset, SecondLabelPos.Y - 45, 100 + label2_size, 100);
-                TextRenderer.DrawText((IDeviceContext)e.Graphics, SecondLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, SecondLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
 
                 rectangle = new Rectangle(ThirdLabelPos.X - 14 - sep2_offset - text3_offset, ThirdLabelPos.Y - 45, 100 + label3_size, 100);
-                TextRenderer.DrawText((IDeviceContext)e.Graphics, ThirdLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, ThirdLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
 
                 rectangle = new Rectangle(ForthLabelPos.X - 14 - sep3_offset - text4_offset, ForthLabelPos.Y - 45, 100 + label4_size, 100);
-                TextRenderer.DrawText((IDeviceContext)e.Graphics, ForthLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, ForthLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
             }
             else
             {
@@ -527,16 +527,16 @@ namespace ellaVia
                 // When enlarged, the text and separator offsets are scaled by 1.25, as the separator
                 // lines are, and all four boxes are 173 wide plus their label size.
                 Rectangle rectangle = new Rectangle(firstLabelPos.X - 14 - (int)(text1_offset * 1.25), firstLabelPos.Y - 50, 173 + label1_size, 100);
-                TextRenderer.DrawText((IDeviceContext)e.Graphics, FirstLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, FirstLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
 
                 rectangle = new Rectangle(SecondLabelPos.X - 14 - (int)(sep1_offset * 1.25) - (int)(text2_offset * 1.25), SecondLabelPos.Y - 50, 173 + label2_size, 100);
-                TextRenderer.DrawText((IDeviceContext)e.Graphics, SecondLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, SecondLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
 
                 rectangle = new Rectangle(ThirdLabelPos.X - 14 - (int)(sep2_offset * 1.25) - (int)(text3_offset * 1.25), ThirdLabelPos.Y - 50, 173 + label3_size, 100);
-                TextRenderer.DrawText((IDeviceContext)e.Graphics, ThirdLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, ThirdLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
 
                 rectangle = new Rectangle(ForthLabelPos.X - 14 - (int)(sep3_offset * 1.25) - (int)(text4_offset * 1.25), ForthLabelPos.Y - 50, 173 + label4_size, 100);
-                TextRenderer.DrawText((IDeviceContext)e.Graphics, ForthLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, ForthLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
 
             }            
         }

@@ -383,7 +383,7 @@ namespace ellaVia
                 {
                     strAutoLockMins = "1";
                 }
-                this.AutoLockTime.Value = (Decimal) Convert.ToInt32(strAutoLockMins);
+                this.AutoLockTime.Value = Convert.ToInt32(strAutoLockMins);
 
                 if (key.GetValue("AutoLockState") != null)
                 {
