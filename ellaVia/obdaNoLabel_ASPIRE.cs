@@ -136,7 +136,7 @@ namespace ellaVia
         /// Keeps the separator and caption offsets given by the layout. Only the two 96 DPI UI
         /// types select the 96 DPI geometry; every other type draws the larger 596-wide layout.
         /// </summary>
-        public obdaNoLabel_ASPIRE(Enum.UIType cutUIType, int in_sep1_offset, int in_sep2_offset, int in_sep3_offset, int in_text1_offset, int in_text2_offset, int in_text3_offset, int in_text4_offset, int in_label1_size, int in_label2_size, int in_label3_size, int in_label4_size)
+        public obdaNoLabel_ASPIRE(Enum.UIType curUIType, int in_sep1_offset, int in_sep2_offset, int in_sep3_offset, int in_text1_offset, int in_text2_offset, int in_text3_offset, int in_text4_offset, int in_label1_size, int in_label2_size, int in_label3_size, int in_label4_size)
         {
             InitializeComponent();
             sep1_offset = in_sep1_offset;
@@ -150,8 +150,8 @@ namespace ellaVia
             label2_size = in_label2_size;
             label3_size = in_label3_size;
             label4_size = in_label4_size;
-            // The cutUIType argument is used only for this choice.
-            if (cutUIType == Enum.UIType.Aspire_96DPI || cutUIType == Enum.UIType.TravelMate_96DPI)
+            // The curUIType argument is used only for this choice.
+            if (curUIType == Enum.UIType.Aspire_96DPI || curUIType == Enum.UIType.TravelMate_96DPI)
             {
                 Is96DPI = true;
             }
@@ -505,38 +505,38 @@ namespace ellaVia
         {
             if (Is96DPI)
             {
-                TextFormatFlags fermat = TextFormatFlags.ExpandTabs | TextFormatFlags.HorizontalCenter | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
+                TextFormatFlags format = TextFormatFlags.ExpandTabs | TextFormatFlags.HorizontalCenter | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
                 Rectangle rectangle = new Rectangle(firstLabelPos.X - 14 - text1_offset, firstLabelPos.Y - 45, 173 + label1_size, 100);
-                TextRenderer.DrawText(e.Graphics, FirstLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, FirstLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, format);
 
                 // Subtracting the separator offset keeps each caption moving with the separator
                 // line to its left. Captions two to four are 100 wide at 96 DPI, and the first is
                 // 173.
                 rectangle = new Rectangle(SecondLabelPos.X - 14 - sep1_offset - text2_offset, SecondLabelPos.Y - 45, 100 + label2_size, 100);
-                TextRenderer.DrawText(e.Graphics, SecondLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, SecondLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, format);
 
                 rectangle = new Rectangle(ThirdLabelPos.X - 14 - sep2_offset - text3_offset, ThirdLabelPos.Y - 45, 100 + label3_size, 100);
-                TextRenderer.DrawText(e.Graphics, ThirdLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, ThirdLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, format);
 
                 rectangle = new Rectangle(ForthLabelPos.X - 14 - sep3_offset - text4_offset, ForthLabelPos.Y - 45, 100 + label4_size, 100);
-                TextRenderer.DrawText(e.Graphics, ForthLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, ForthLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, format);
             }
             else
             {
-                TextFormatFlags fermat = TextFormatFlags.ExpandTabs | TextFormatFlags.HorizontalCenter | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
+                TextFormatFlags format = TextFormatFlags.ExpandTabs | TextFormatFlags.HorizontalCenter | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
                 // When enlarged, the text and separator offsets are scaled by 1.25, as the separator
                 // lines are, and all four boxes are 173 wide plus their label size.
                 Rectangle rectangle = new Rectangle(firstLabelPos.X - 14 - (int)(text1_offset * 1.25), firstLabelPos.Y - 50, 173 + label1_size, 100);
-                TextRenderer.DrawText(e.Graphics, FirstLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, FirstLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, format);
 
                 rectangle = new Rectangle(SecondLabelPos.X - 14 - (int)(sep1_offset * 1.25) - (int)(text2_offset * 1.25), SecondLabelPos.Y - 50, 173 + label2_size, 100);
-                TextRenderer.DrawText(e.Graphics, SecondLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, SecondLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, format);
 
                 rectangle = new Rectangle(ThirdLabelPos.X - 14 - (int)(sep2_offset * 1.25) - (int)(text3_offset * 1.25), ThirdLabelPos.Y - 50, 173 + label3_size, 100);
-                TextRenderer.DrawText(e.Graphics, ThirdLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, ThirdLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, format);
 
                 rectangle = new Rectangle(ForthLabelPos.X - 14 - (int)(sep3_offset * 1.25) - (int)(text4_offset * 1.25), ForthLabelPos.Y - 50, 173 + label4_size, 100);
-                TextRenderer.DrawText(e.Graphics, ForthLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, fermat);
+                TextRenderer.DrawText(e.Graphics, ForthLabelValue, this.label1.Font, rectangle, this.label1.ForeColor, format);
 
             }            
         }
