@@ -447,7 +447,7 @@ namespace ellaVia
                     {
                         strKey = e.KeyData.ToString().Split(delimiterChars);
                         strHotKey = null;
-                        if ((int)e.KeyCode >= 65 && (int)e.KeyCode <= 90)
+                        if (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z)
                         {
                             HotKeyModifiers = 0;
                             // The value is built as RegisterHotKey-style flags: Ctrl 2 + Alt 1 =
@@ -494,9 +494,7 @@ namespace ellaVia
                                 iHotKey = Win32Lib.MapVirtualKey((uint)e.KeyCode, 2);
                                 if (iHotKey >= 33 && iHotKey <= 126)
                                 {
-                                    string strOneHotKey;
-                                    strOneHotKey = (Convert.ToChar(iHotKey)).ToString();
-                                    strHotKey = strHotKey + " + " + strOneHotKey;
+                                    strHotKey = strHotKey + " + " + (Convert.ToChar(iHotKey)).ToString();
                                 }
                                 else
                                 {
