@@ -436,7 +436,7 @@ namespace ellaVia
 
                         // Only letter keys A..Z (virtual keys 65..90) can form a hotkey; any other
                         // key clears the box.
-                        if ((int)e.KeyCode >= 65 && (int)e.KeyCode <= 90)
+                        if (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z)
                         {
                             HotKeyModifiers = 0;
                             //if press combined key
@@ -800,7 +800,7 @@ namespace ellaVia
             }
         }  
 
-        private void obdaNo_FormClosing(object sender, System.Windows.Forms.FormClosedEventArgs e)
+        private void obdaNo_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
         }
 

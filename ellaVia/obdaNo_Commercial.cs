@@ -45,7 +45,7 @@ namespace ellaVia
 
         /// <summary>
         /// Two overloads each of ShowWindow and SetForegroundWindow exist: one takes IntPtr handles
-        /// and the other takes uint handles, the type used for LanScopeWindowHandle.
+        /// and the other takes uint handles.
         /// </summary>
         [DllImport( "user32.dll" )]
         static extern bool ShowWindow( IntPtr hWnd, int nCmdShow );
@@ -78,7 +78,7 @@ namespace ellaVia
         private int                     HotKeyModifiers                     = 0;
         private int                     HotKeyData                          = 0;
 
-        private uint                    LanScopeWindowHandle;
+        private uint                    LanScopeMessageId;
 
         public LockStatus               RHDLockStatus                       = LockStatus.NoStatus;
         public LockStatus               ODDLockStatus                       = LockStatus.NoStatus;
@@ -503,7 +503,7 @@ namespace ellaVia
                         // RegisterWindowMessage returns the same message id for the same string in
                         // every process in the session, so this value can be compared with
                         // messages sent by the LanScope side.
-                        LanScopeWindowHandle = Win32Lib.RegisterWindowMessage(Constant.REGSTR_ADMINWORK_MANAGEMENT);
+                        LanScopeMessageId = Win32Lib.RegisterWindowMessage(Constant.REGSTR_ADMINWORK_MANAGEMENT);
 
                         AuthPage.TabImage = ellaVia.Properties.Resources.MainIcon_Authorization_N;
                         DevicePage.TabImage = ellaVia.Properties.Resources.MainIcon_Devices_H;
